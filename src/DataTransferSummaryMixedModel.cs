@@ -1,0 +1,69 @@
+using System;
+using System.Security;
+
+internal unsafe class DataTransferSummaryMixedModel : WindowsUI.IDataTransferSummaryManagedModel
+{
+    private DataTransferSummaryModel* m_pDataTransferSummaryNativeModel;
+
+    // Constructor
+    public DataTransferSummaryMixedModel(DataTransferSummaryModel* model)
+    {
+        m_pDataTransferSummaryNativeModel = model;
+    }
+
+    // Method to get dialog preface
+    public virtual string GetDialogPreface()
+    {
+        string result = TypeConverter.ConvertFromUnistring(Module1.ltq(m_pDataTransferSummaryNativeModel));
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    // Method to determine whether the operation was a success
+    public virtual bool IsSuccess()
+    {
+        bool result = Module1.ltr(m_pDataTransferSummaryNativeModel);
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    // Method to get status value
+    public virtual string GetStatusValue()
+    {
+        string result = TypeConverter.ConvertFromUnistring(Module1.lts(m_pDataTransferSummaryNativeModel));
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    // Method to get transferred value
+    public virtual string GetTransferredValue()
+    {
+        string result = TypeConverter.ConvertFromUnistring(Module1.ltt(m_pDataTransferSummaryNativeModel));
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    // Method to get skipped value
+    public virtual string GetSkippedValue()
+    {
+        string result = TypeConverter.ConvertFromUnistring(Module1.ltu(m_pDataTransferSummaryNativeModel));
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    // Method to get dialog epilogue
+    public virtual string GetDialogEpilogue()
+    {
+        string result = TypeConverter.ConvertFromUnistring(Module1.ltv(m_pDataTransferSummaryNativeModel));
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    // Method to check if associated log file exists
+    public virtual bool HasAssociatedLogFile()
+    {
+        bool result = Module1.ltw(m_pDataTransferSummaryNativeModel);
+        GC.KeepAlive(this);
+        return result;
+    }
+}

@@ -1,0 +1,11 @@
+using System.Security;
+
+internal unsafe class GenericListMessageBoxModelInterop : WindowsUI.IGenericListMessageBoxManagedModelWrapper
+{
+    private IGenericListMessageBoxModelWrapper* mNativeModel;
+
+    public GenericListMessageBoxModelInterop(IGenericListMessageBoxModelWrapper* model)
+    {
+        this.mNativeModel = model;
+    }
+}

@@ -1,0 +1,11 @@
+using System.Security;
+
+internal unsafe class IFOEditFilterModelInterop : WindowsUI.IIFOFilterManagedModelWrapper
+{
+    private IIFOEditFilterModelWrapper* mNativeModel;
+
+    public IFOEditFilterModelInterop(IIFOEditFilterModelWrapper* model)
+    {
+        this.mNativeModel = model;
+    }
+}

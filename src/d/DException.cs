@@ -1,0 +1,74 @@
+using System;
+using System.Runtime.Serialization;
+using System.Security;
+
+namespace d
+{
+	[Serializable]
+    class ModuleLoadException : System.Exception
+    {
+        public const string Nested = "A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n";
+
+        protected ModuleLoadException(SerializationInfo info, StreamingContext context): base(info, context)
+        {
+        }
+
+        public ModuleLoadException(string message, System.Exception innerException):base(message, innerException)
+        {
+        }
+
+        public ModuleLoadException(string message) : base(message)
+        {
+        }
+    }
+	
+	[Serializable]
+	class ModuleLoadExceptionHandlerException : ModuleLoadException
+	{
+		private const string formatString = "\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n";
+		private System.Exception _nestedException;
+
+		protected ModuleLoadExceptionHandlerException(SerializationInfo info, StreamingContext context) 
+			: base(info, context)
+		{
+			this.NestedException = (System.Exception)info.GetValue("NestedException", typeof(System.Exception));	
+		}
+
+		public ModuleLoadExceptionHandlerException(string message, System.Exception innerException, System.Exception nestedException)
+			: base(message, innerException) 
+		{
+			this.NestedException = nestedException;
+		}
+
+		public System.Exception NestedException
+		{
+			get
+			{
+				return this._nestedException;
+			}
+			set
+			{
+				this._nestedException = value;
+			}
+		}
+		public override string ToString()
+		{
+			string text = (this.InnerException != null) ? this.InnerException.ToString() : string.Empty;
+			string text2 = (this.NestedException != null) ? this.NestedException.ToString() : string.Empty;
+			return string.Format(ModuleLoadExceptionHandlerException.formatString, new object[]
+			{
+				base.GetType(),
+				(this.Message != null) ? this.Message : string.Empty,
+				text,
+				text2
+			});
+		}
+
+		[SecurityCritical]
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("NestedException", this.NestedException, typeof(System.Exception));
+		}
+	}
+}

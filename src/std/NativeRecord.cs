@@ -1,0 +1,18 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace std
+{
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    [NativeCppClass]
+    internal unsafe struct NativeRecord
+    {
+        [SpecialName]
+        public static void ReleaseNative(NativeRecord* record)
+        {
+            Module1.jes((NativeBuffer*)record);
+        }
+
+        private long mData;
+    }
+}
