@@ -6,14 +6,6 @@ using System.Security;
 
 internal partial class Module1
 {
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void delete(void* p0, ulong p1);
-
-	[MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void delete(void* p0);
-
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal unsafe static void FreeLicenseEntryHandle(LicenseEntryHandle* a)
@@ -708,14 +700,6 @@ internal partial class Module1
 	internal unsafe static void DestroyNativeBlock24_05(global::std.NativeBlock24_05* a)
 	{
 		Module1.jyf(a);
-	}
-
-	[SecuritySafeCritical]
-	internal unsafe static global::WindowsUI.Scripting.EditWorkspace GetEditWorkspace(EditWorkspaceHandle* a)
-	{
-		IntPtr intPtr = new IntPtr(*(long*)a);
-		System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)intPtr;
-		return (global::WindowsUI.Scripting.EditWorkspace)gchandle.Target;
 	}
 
 	[SecurityCritical]
