@@ -11,5 +11,6 @@ internal unsafe class ContainerDataTransferModelInterop : WindowsUI.IContainerDa
 
     public virtual void DoTransfer()
     {
+        mNativeModel->DoTransfer();
     }
 }

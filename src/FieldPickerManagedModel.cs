@@ -11,6 +11,12 @@ internal unsafe partial class FieldPickerManagedModel : WindowsUI.FieldPicker.IF
         m_pFieldPickerMixedModel = model;
     }
 
+    // Method to drop the native model
+    public void Disconnect()
+    {
+        m_pFieldPickerMixedModel = null;
+    }
+
     protected virtual void Dispose(bool disposing)
     {
         if (disposing)

@@ -58,6 +58,38 @@ partial class
   List<ScriptOptionTypeListItemModel> mMangedAvailableScriptOptionTypes;
 
   ///////////////////////////////////////////////////////////////////////////
+  // ManagedButtonInteropModel - public methods
+
+  /// <summary>
+  /// <para type="description">
+  /// Class constructor
+  /// </para>
+  /// </summary>
+  public unsafe
+         ManagedButtonInteropModel
+         ( ButtonModel* cppModel                ///< C++ button model
+         , ButtonController* cppController      ///< C++ button controller
+         , HUDContext* contextHUD               ///< C++ HUD context
+         )
+  {
+    // Cache these pointers to the C++ objects
+    mCppModel = cppModel;
+    mCppController = cppController;
+    mCppContextHUD = contextHUD;
+    mManagedCalcProperties = new ManagedCalcPropertiesInteropModel((CalcPropertiesModel*)cppModel);
+
+    // Wrap each available type the C++ model offers
+    mManagedAvailableStepActionTypes = new List<StepActionTypeListItemModel>();
+    for ( Int32 i = 0; i < ButtonModel_NumStepActionTypes(cppModel); i++ )
+      mManagedAvailableStepActionTypes.Add(new StepActionTypeListItemModel(ButtonModel_StepActionTypeAt(cppModel, i)));
+
+    mMangedAvailableScriptOptionTypes = new List<ScriptOptionTypeListItemModel>();
+    for ( Int32 i = 0; i < ButtonModel_NumScriptOptionTypes(cppModel); i++ )
+      mMangedAvailableScriptOptionTypes.Add(new ScriptOptionTypeListItemModel(ButtonModel_ScriptOptionTypeAt(cppModel, i)));
+
+  }// ManagedButtonInteropModel
+
+  ///////////////////////////////////////////////////////////////////////////
   // Property getters and setters
 
   // Border

@@ -53,6 +53,25 @@ partial class
 
   /// <summary>
   /// <para type="description">
+  /// Class constructor
+  /// </para>
+  /// </summary>
+  public unsafe
+         ManagedSegmentsInteropModel
+         ( SegmentedBarModel* cppModel        ///< pointer to C++ object to wrap
+         )
+  {
+    mCppModel = cppModel;
+
+    // Wrap each available segment type the C++ model offers
+    mManagedAvailableTypes = new List<SegmentTypeListItemModel>();
+    for ( Int32 i = 0; i < SegmentedBarModel_NumSegmentTypes(cppModel); i++ )
+      mManagedAvailableTypes.Add(new SegmentTypeListItemModel(SegmentedBarModel_SegmentTypeAt(cppModel, i)));
+
+  }// ManagedSegmentsInteropModel
+
+  /// <summary>
+  /// <para type="description">
   /// Set the pointer to the corresponding C++ object that we're wrapping.
   /// </para>
   /// </summary>
@@ -121,7 +140,7 @@ partial class
       Int32 nValue = 0;
 
       if ( mCppModel != null )
-        nValue = SegmentedBarModel_NumSegments(mCppModel);
+        nValue = SegmentedBarModel_SelectedSegmentIndex(mCppModel);
       
       // This tells the compiler not to remove any managed items while
       // this function is active because it thinks that the object is not doing anything

@@ -109,6 +109,33 @@ internal partial class Module1
         global::System.Runtime.InteropServices.GCHandle _handle = (global::System.Runtime.InteropServices.GCHandle)_pThis;
         return (global::System.Windows.Window)_handle.Target;
     }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe global::WPFC.WPFCWindow kom(rk* _this) {
+        IntPtr _pThis = new IntPtr(*(long*)_this);
+        global::System.Runtime.InteropServices.GCHandle _handle = (global::System.Runtime.InteropServices.GCHandle)_pThis;
+        return (global::WPFC.WPFCWindow)_handle.Target;
+    }
+
+    [DllImport("user32.dll")]
+    internal static extern unsafe NativeWindowHandle* GetParent(NativeWindowHandle* hWnd);
+
+    [DllImport("user32.dll")]
+    internal static extern unsafe int IsWindow(NativeWindowHandle* hWnd);
+
+    [DllImport("user32.dll")]
+    internal static extern unsafe int PostMessageW(NativeWindowHandle* hWnd, uint msg, ulong wParam, long lParam);
+
+    [DllImport("user32.dll")]
+    internal static extern unsafe long SendMessageW(NativeWindowHandle* hWnd, uint msg, ulong wParam, long lParam);
+
+    [DllImport("user32.dll")]
+    internal static extern unsafe NativeWindowHandle* GetFocus();
+
+    [DllImport("user32.dll")]
+    internal static extern unsafe NativeWindowHandle* SetFocus(NativeWindowHandle* hWnd);
+
+    [DllImport("user32.dll")]
+    internal static extern unsafe int DestroyWindow(NativeWindowHandle* hWnd);
     internal static unsafe void ResetStdBuffer(std.cc._Bxty* _this)
     {
     }
