@@ -21,7 +21,7 @@ namespace WPFC
             NativeWindowHandle* hwnd = WPFCHelper.GetObjectHwnd(sender);
 
             WPFCWindow wd = WPFCHelper.GetWindow(sender) as WPFCWindow;
-            wd.DispatchMessage(WindowsMessages.WM_COMMAND, 0x10000 + (UInt16)id, hwnd, false, sender);
+            wd.DispatchMessage(WindowsMessages.WM_COMMAND, (UInt64)(0x10000 + (UInt16)id), hwnd, false, sender);
 
         }
         unsafe public static void OnMouseDoubleClick(Object sender, System.Windows.Input.MouseButtonEventArgs e)
@@ -31,7 +31,7 @@ namespace WPFC
             Int32 id = WPFCHelper.GetObjectID(sender as ListBox);
 
             WPFCWindow bd = WPFCHelper.GetWindow(sender as ListBox) as WPFCWindow;
-            bd.DispatchMessage(WindowsMessages.WM_COMMAND, 0x20000 + (UInt16)id, hwnd, false, sender);
+            bd.DispatchMessage(WindowsMessages.WM_COMMAND, (UInt64)(0x20000 + (UInt16)id), hwnd, false, sender);
         }
 
         static string GetObjectText(Object obj)

@@ -40,7 +40,7 @@ namespace WPFC
                 WPFCWindow wWindow = WPFCHelper.GetWindow(tb) as WPFCWindow;
 
                 NativeWindowHandle* hwnd = WPFCHelper.GetObjectHwnd(tb);
-                UInt64 wParam = 0x3000000 + (UInt16)WPFCHelper.GetObjectID(tb);
+                UInt64 wParam = (UInt64)(0x3000000 + (UInt16)WPFCHelper.GetObjectID(tb));
 
                 wWindow.DispatchMessage(WindowsMessages.WM_COMMAND, wParam, hwnd, false, sender);
             }
@@ -73,7 +73,7 @@ namespace WPFC
                         WPFCWindow wWindow = WPFCHelper.GetWindow(tb) as WPFCWindow;
 
                         NativeWindowHandle* hwnd = WPFCHelper.GetObjectHwnd(tb);
-                        UInt64 wParam = 0x5010000 + (UInt16)WPFCHelper.GetObjectID(tb);
+                        UInt64 wParam = (UInt64)(0x5010000 + (UInt16)WPFCHelper.GetObjectID(tb));
 
                         wWindow.DispatchMessage(WindowsMessages.WM_COMMAND, wParam, hwnd, true, sender);
                     }
@@ -96,7 +96,7 @@ namespace WPFC
             {
                 WPFCWindow wWindow = WPFCHelper.GetWindow(sender as PasswordBox) as WPFCWindow;
                 NativeWindowHandle* hwnd = WPFCHelper.GetObjectHwnd(sender as PasswordBox);
-                UInt64 wParam = 0x3000000 + (UInt16)WPFCHelper.GetObjectID(sender as PasswordBox);
+                UInt64 wParam = (UInt64)(0x3000000 + (UInt16)WPFCHelper.GetObjectID(sender as PasswordBox));
 
                 wWindow.DispatchMessage(WindowsMessages.WM_COMMAND, wParam, hwnd, false, sender); 
             }
@@ -130,8 +130,8 @@ namespace WPFC
                     img.Tag = tag;
                 }
 
-                tag.SetImageType((UInt32)XPEX_IMAGE_TYPE.XPEX_IMG_RESOURCE);
-                tag.SetImageID((UInt32)XPAL_RESOURCE_IMAGES.XPAL_SCREEN_IMAGE_LQ_WARNING);
+                tag.SetImageType((int)XPEX_IMAGE_TYPE.XPEX_IMG_RESOURCE);
+                tag.SetImageID((int)XPAL_RESOURCE_IMAGES.XPAL_SCREEN_IMAGE_LQ_WARNING);
                 WPFCHelper.SetImageObjectWithImage(img);
 
 

@@ -83,6 +83,8 @@ namespace WPFC
             this.mCancelObjectID = 2;
             this.mCancelButton = null;
             this.mDefaultButton = null;
+            this.Loaded += new RoutedEventHandler(this.OnLoaded);
+            this.KeyDown += new KeyEventHandler(this.OnKeyDown);
         }
 
         public bool ContextHelp
@@ -718,6 +720,7 @@ namespace WPFC
             if (objectHwnd != null)
             {
                 Module1.DestroyWindow(objectHwnd);
+                WPFCHelper.SetObjectHwnd(element, null);
             }
             GC.KeepAlive(this);
         }
@@ -743,8 +746,21 @@ namespace WPFC
             this.IsOpen = true;
         }
 
-        private void OnKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        private unsafe void OnKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
         {
+            Key key = (e.Key == Key.System) ? e.SystemKey : e.Key;
+            int modifier = this.GetCurrentModifier();
+            foreach (RegisteredAcceleratorKey accKey in this.mAccKeys)
+            {
+                int cmd = (accKey.mAcceleratorKey == key) ? this.GetAcceleratorCmd(accKey.mHwnd, modifier, key) : 0;
+                if (cmd != 0)
+                {
+                    Module1.PostMessageW(accKey.mHwnd, WindowsMessages.WM_COMMAND, (ulong)(0x10000 | (UInt16)cmd), 0L);
+                    e.Handled = true;
+                    break;
+                }
+            }
+            GC.KeepAlive(this);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace WPFC
+{
+    public partial class WPFCControlHwndHost : WPFCHwndHost
+    {
+        // The native controls that a host window holds
+        private static readonly HashSet<long> sHostedControls = new HashSet<long>();
+
+        // Moves the native control from its dialog into the host window; its notifications go
+        // on to the dialog (mControlParent).
+        unsafe protected override HandleRef BuildWindowCore(HandleRef hwndParent)
+        {
+            HandleRef host = base.BuildWindowCore(hwndParent);
+            if (mControlHwnd != null)
+            {
+                mControlParent = User32.GetParent(mControlHwnd);
+                User32.SetParent(mControlHwnd, mHostHwnd);
+                sHostedControls.Add((long)mControlHwnd);
+            }
+
+            GC.KeepAlive(this);
+            return host;
+        }
+
+        unsafe protected override void SetControlFocus()
+        {
+            User32.SetFocus(mControlHwnd);
+            GC.KeepAlive(this);
+        }
+
+        unsafe public static int IsHostedControl(NativeWindow* pWnd)
+        {
+            return (pWnd != null && sHostedControls.Contains((long)pWnd->m_hWnd)) ? 1 : 0;
+        }
+    }
+}

@@ -1,0 +1,204 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Interop;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+
+namespace WPFC
+{
+    public static class WPFCHelper
+    {
+        private const uint IMAGE_BITMAP = 0;
+        private const uint IMAGE_ICON = 1;
+        private const uint LR_CREATEDIBSECTION = 0x2000;
+
+        // The native window of each element, as WPFCWindow.CreateNativeControlHwnd made it
+        private static readonly Dictionary<Object, IntPtr> sObjectHwnds = new Dictionary<Object, IntPtr>();
+
+        [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
+        private static extern IntPtr GetModuleHandleW(String moduleName);
+
+
+        public static WPFCTag GetTag(Object obj)
+        {
+            FrameworkElement element = obj as FrameworkElement;
+            if (element == null)
+                return null;
+
+            WPFCTag tag = element.Tag as WPFCTag;
+            if (tag == null && element.Tag is String)
+            {
+                WPFCTag.InitStyleDictionary();
+                tag = new WPFCTag(element);
+                element.Tag = tag;
+            }
+            return tag;
+        }
+
+
+        public static int GetObjectID(Object obj)
+        {
+            WPFCTag tag = GetTag(obj);
+            return (tag != null) ? tag.GetControlID() : 0;
+        }
+
+
+        unsafe public static NativeWindowHandle* GetObjectHwnd(Object obj)
+        {
+            IntPtr hwnd;
+            if (obj != null && sObjectHwnds.TryGetValue(obj, out hwnd))
+                return (NativeWindowHandle*)hwnd;
+            return null;
+        }
+
+
+        unsafe public static void SetObjectHwnd(Object obj, NativeWindowHandle* hwnd)
+        {
+            if (hwnd != null)
+                sObjectHwnds[obj] = (IntPtr)hwnd;
+            else
+                sObjectHwnds.Remove(obj);
+        }
+
+
+        public static Window GetWindow(Object obj)
+        {
+            DependencyObject dobj = obj as DependencyObject;
+            return (dobj != null) ? Window.GetWindow(dobj) : null;
+        }
+
+
+        // The element itself or its nearest parent of the type
+        public static DependencyObject FindVisualParent(DependencyObject obj, Type type)
+        {
+            while (obj != null && !type.IsInstanceOfType(obj))
+            {
+                if (obj is Visual || obj is System.Windows.Media.Media3D.Visual3D)
+                    obj = VisualTreeHelper.GetParent(obj);
+                else
+                    obj = LogicalTreeHelper.GetParent(obj);
+            }
+            return obj;
+        }
+
+
+        // The first child of the type, depth first
+        public static Object FindChildFromVisualTree(Object obj, Type type)
+        {
+            DependencyObject parent = obj as DependencyObject;
+            if (parent == null || !(parent is Visual || parent is System.Windows.Media.Media3D.Visual3D))
+                return null;
+
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
+            {
+                DependencyObject child = VisualTreeHelper.GetChild(parent, i);
+                if (type.IsInstanceOfType(child))
+                    return child;
+
+                Object found = FindChildFromVisualTree(child, type);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+
+        public static ListViewItem FindListViewItemByTreeMouseover(Object obj)
+        {
+            return FindVisualParent(obj as DependencyObject, typeof(ListViewItem)) as ListViewItem;
+        }
+
+
+        public static Boolean IsWindowType(FrameworkElement element)
+        {
+            return element is Window;
+        }
+
+
+        // The element with the name below the parent, in the visual tree
+        public static Object GetObject(Object parent, String name)
+        {
+            DependencyObject dparent = parent as DependencyObject;
+            if (dparent == null || !(dparent is Visual))
+                return null;
+
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(dparent); i++)
+            {
+                DependencyObject child = VisualTreeHelper.GetChild(dparent, i);
+                FrameworkElement element = child as FrameworkElement;
+                if (element != null && element.Name == name)
+                    return element;
+
+                Object found = GetObject(child, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+
+        // The element with the name below the parent, in the logical tree
+        public static Object GetObjectEx(Object parent, String name)
+        {
+            return FindLogicalChild(parent, element => element.Name == name);
+        }
+
+
+        // The element with the control ID below the parent, in the logical tree
+        public static Object GetObjectEx(Object parent, int nID)
+        {
+            return FindLogicalChild(parent, element => GetObjectID(element) == nID);
+        }
+
+
+        private static Object FindLogicalChild(Object parent, Predicate<FrameworkElement> match)
+        {
+            DependencyObject dparent = parent as DependencyObject;
+            if (dparent == null)
+                return null;
+
+            foreach (Object child in LogicalTreeHelper.GetChildren(dparent))
+            {
+                FrameworkElement element = child as FrameworkElement;
+                if (element == null)
+                    continue;
+                if (match(element))
+                    return element;
+
+                Object found = FindLogicalChild(element, match);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+
+        // Sets the image's source from the application's resource that its tag names
+        public static void SetImageObjectWithImage(Image img)
+        {
+            WPFCTag tag = GetTag(img);
+            if (tag == null || tag.GetImageType() == WPFCTag.kImageTypeNone)
+                return;
+
+            IntPtr module = GetModuleHandleW(null);
+            IntPtr resourceID = new IntPtr(tag.GetImageID());
+
+            if (tag.GetImageType() == WPFCTag.kImageTypeICO)
+            {
+                IntPtr hIcon = User32.LoadImageW(module, resourceID, IMAGE_ICON, 0, 0, 0);
+                if (hIcon != IntPtr.Zero)
+                    img.Source = Imaging.CreateBitmapSourceFromHIcon(hIcon, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            }
+            else
+            {
+                IntPtr hBitmap = User32.LoadImageW(module, resourceID, IMAGE_BITMAP, 0, 0, LR_CREATEDIBSECTION);
+                if (hBitmap != IntPtr.Zero)
+                    img.Source = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            }
+        }
+    }
+}
