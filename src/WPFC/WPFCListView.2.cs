@@ -46,7 +46,7 @@ namespace WPFC
 
             NativeWindow* wnd = NativeWindow.FromHandle(WPFCHelper.GetObjectHwnd(listView));
             if (wnd != null)
-                ((WPFCListCtrl*)wnd)->NotifyMouseDown(row, column, e.ChangedButton == MouseButton.Right);
+                ((WPFCListCtrl*)wnd)->NotifyMouseDown(row, column);
         }
 
         // The image that a row is dragged by is named DragIcon in the row's template

@@ -63,7 +63,7 @@ namespace WPFC
             mFirstVisibleRow = row;
         }
 
-        internal void NotifyMouseDown(int row, int column, bool rightButton)
+        internal void NotifyMouseDown(int row, int column)
         {
             mMouseDownRow = row;
             mMouseDownColumn = column;
