@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows;
@@ -89,21 +88,7 @@ namespace WPFC
         // The first child of the type, depth first
         public static Object FindChildFromVisualTree(Object obj, Type type)
         {
-            DependencyObject parent = obj as DependencyObject;
-            if (parent == null || !(parent is Visual || parent is System.Windows.Media.Media3D.Visual3D))
-                return null;
-
-            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
-            {
-                DependencyObject child = VisualTreeHelper.GetChild(parent, i);
-                if (type.IsInstanceOfType(child))
-                    return child;
-
-                Object found = FindChildFromVisualTree(child, type);
-                if (found != null)
-                    return found;
-            }
-            return null;
+            return FindVisualChild(obj, child => type.IsInstanceOfType(child));
         }
 
 
@@ -122,18 +107,23 @@ namespace WPFC
         // The element with the name below the parent, in the visual tree
         public static Object GetObject(Object parent, String name)
         {
+            return FindVisualChild(parent, child => child is FrameworkElement && ((FrameworkElement)child).Name == name);
+        }
+
+
+        private static Object FindVisualChild(Object parent, Predicate<DependencyObject> match)
+        {
             DependencyObject dparent = parent as DependencyObject;
-            if (dparent == null || !(dparent is Visual))
+            if (dparent == null || !(dparent is Visual || dparent is System.Windows.Media.Media3D.Visual3D))
                 return null;
 
             for (int i = 0; i < VisualTreeHelper.GetChildrenCount(dparent); i++)
             {
                 DependencyObject child = VisualTreeHelper.GetChild(dparent, i);
-                FrameworkElement element = child as FrameworkElement;
-                if (element != null && element.Name == name)
-                    return element;
+                if (match(child))
+                    return child;
 
-                Object found = GetObject(child, name);
+                Object found = FindVisualChild(child, match);
                 if (found != null)
                     return found;
             }
