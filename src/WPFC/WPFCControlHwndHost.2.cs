@@ -9,8 +9,8 @@ namespace WPFC
         // The native controls that a host window holds
         private static readonly HashSet<long> sHostedControls = new HashSet<long>();
 
-        // Moves the native control from its dialog into the host window; its notifications go
-        // on to the dialog (mControlParent).
+        // Moves the native control from its dialog to the host window's top left; its notifications
+        // go on to the dialog (mControlParent).
         unsafe protected override HandleRef BuildWindowCore(HandleRef hwndParent)
         {
             HandleRef host = base.BuildWindowCore(hwndParent);
@@ -18,6 +18,7 @@ namespace WPFC
             {
                 mControlParent = User32.GetParent(mControlHwnd);
                 User32.SetParent(mControlHwnd, mHostHwnd);
+                User32.SetWindowPos(mControlHwnd, null, 0, 0, 0, 0, SetWindowPosFlags.SWP_NOZORDER | SetWindowPosFlags.SWP_NOSIZE);
                 sHostedControls.Add((long)mControlHwnd);
             }
 

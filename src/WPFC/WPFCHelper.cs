@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
@@ -21,6 +22,18 @@ namespace WPFC
         [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
         private static extern IntPtr GetModuleHandleW(String moduleName);
 
+        [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
+        private static extern IntPtr FindResourceW(IntPtr module, IntPtr name, String type);
+
+        [DllImport("kernel32.dll")]
+        private static extern IntPtr LoadResource(IntPtr module, IntPtr resource);
+
+        [DllImport("kernel32.dll")]
+        private static extern IntPtr LockResource(IntPtr resourceData);
+
+        [DllImport("kernel32.dll")]
+        private static extern uint SizeofResource(IntPtr module, IntPtr resource);
+
 
         public static WPFCTag GetTag(Object obj)
         {
@@ -33,7 +46,6 @@ namespace WPFC
             {
                 WPFCTag.InitStyleDictionary();
                 tag = new WPFCTag(element);
-                element.Tag = tag;
             }
             return tag;
         }
@@ -182,6 +194,17 @@ namespace WPFC
                 IntPtr hIcon = User32.LoadImageW(module, resourceID, IMAGE_ICON, 0, 0, 0);
                 if (hIcon != IntPtr.Zero)
                     img.Source = Imaging.CreateBitmapSourceFromHIcon(hIcon, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            }
+            else if (tag.GetImageType() == WPFCTag.kImageTypePNG)
+            {
+                IntPtr hResource = FindResourceW(module, resourceID, "PNG");
+                IntPtr data = (hResource != IntPtr.Zero) ? LockResource(LoadResource(module, hResource)) : IntPtr.Zero;
+                if (data != IntPtr.Zero)
+                {
+                    byte[] bytes = new byte[SizeofResource(module, hResource)];
+                    Marshal.Copy(data, bytes, 0, bytes.Length);
+                    img.Source = new PngBitmapDecoder(new MemoryStream(bytes), BitmapCreateOptions.None, BitmapCacheOption.OnLoad).Frames[0];
+                }
             }
             else
             {

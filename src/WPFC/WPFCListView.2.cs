@@ -21,26 +21,41 @@ namespace WPFC
             }
         }
 
-        // Tells the native list control of a mouse down; a row or column of -1 is the one under the mouse
+        // Tells the native list control of a mouse down: on a column header its column and no row, on empty
+        // space no row and no column, else the row and column under the mouse where row or column is -1
         unsafe public static void NotifyXPALMouseDown(ListView listView, MouseButtonEventArgs e, int row, int column)
         {
-            if (row == -1)
-            {
-                ListViewItem lvItem = WPFCHelper.FindListViewItemByTreeMouseover(e.OriginalSource);
-                if (lvItem != null)
-                    row = listView.ItemContainerGenerator.IndexFromContainer(lvItem);
-            }
-
             GridView gview = listView.View as GridView;
-            if (column == -1 && gview != null)
+            if (ClickOnColumnHeader(e))
             {
-                double x = e.GetPosition(listView).X;
-                double right = 0;
-                for (int i = 0; i < gview.Columns.Count && column == -1; i++)
+                GridViewColumnHeader header = (GridViewColumnHeader)WPFCHelper.FindVisualParent(e.OriginalSource as DependencyObject, typeof(GridViewColumnHeader));
+                row = -1;
+                column = (gview != null && header.Content != null) ? GetColumnIndex(gview, header.Content.ToString()) : -1;
+            }
+            else if (ClickOnEmptySpace(e))
+            {
+                row = -1;
+                column = -1;
+            }
+            else
+            {
+                if (row == -1)
                 {
-                    right += gview.Columns[i].ActualWidth;
-                    if (x < right)
-                        column = i;
+                    ListViewItem lvItem = WPFCHelper.FindListViewItemByTreeMouseover(e.OriginalSource);
+                    if (lvItem != null)
+                        row = listView.ItemContainerGenerator.IndexFromContainer(lvItem);
+                }
+
+                if (column == -1 && gview != null)
+                {
+                    double x = e.GetPosition(listView).X;
+                    double right = 0;
+                    for (int i = 0; i < gview.Columns.Count && column == -1; i++)
+                    {
+                        right += gview.Columns[i].ActualWidth;
+                        if (x < right)
+                            column = i;
+                    }
                 }
             }
 
@@ -60,7 +75,8 @@ namespace WPFC
             return (cursor == WPFCListCtrl.CURSOR4LISTVIEW.CURSORLISTVIEW_DRAG) ? Cursors.SizeNS : Cursors.Arrow;
         }
 
-        // Starts dragging the row by its drag icon; the native list control moves it
+        // Starts dragging the row by its drag icon, which holds the mouse until the button goes up;
+        // the native list control moves it
         public static void OnMouseLeftButtonDownImage(Object sender, MouseButtonEventArgs e)
         {
             Image imageCtrl = sender as Image;
@@ -71,6 +87,7 @@ namespace WPFC
             {
                 MovingSrcRow = lview.ItemContainerGenerator.IndexFromContainer(lvItem);
                 MovingDstRow = MovingSrcRow;
+                imageCtrl.CaptureMouse();
                 lview.Cursor = GetListViewCursor(lview, WPFCListCtrl.CURSOR4LISTVIEW.CURSORLISTVIEW_DRAG);
 
                 CreateDragFeedbackSeparator(lview);

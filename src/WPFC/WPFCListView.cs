@@ -260,8 +260,12 @@ namespace WPFC
                 if (listViewCtrl != null)
                 {
                     listViewCtrl.Cursor = WPFCListView.GetListViewCursor(listViewCtrl, WPFCListCtrl.CURSOR4LISTVIEW.CURSORLISTVIEW_ARROW);
+                    RemoveDragFeedbackSeparator(listViewCtrl);
                 }
+                imageCtrl.ReleaseMouseCapture();
             }
+            MovingSrcRow = -1;
+            MovingDstRow = -1;
         }
 
         public static void EnableSelectionChangedEvent(ListView lview, Boolean enable)

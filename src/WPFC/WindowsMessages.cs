@@ -14,6 +14,7 @@ namespace WPFC
     [Flags]
     public enum SetWindowPosFlags : uint
     {
+        SWP_NOSIZE = 0x0001,
         SWP_NOMOVE = 0x0002,
         SWP_NOZORDER = 0x0004
     }
