@@ -80,12 +80,15 @@ partial class
 
     // Wrap each available type the C++ model offers
     mManagedAvailableStepActionTypes = new List<StepActionTypeListItemModel>();
-    for ( Int32 i = 0; i < ButtonModel_NumStepActionTypes(cppModel); i++ )
-      mManagedAvailableStepActionTypes.Add(new StepActionTypeListItemModel(ButtonModel_StepActionTypeAt(cppModel, i)));
-
     mMangedAvailableScriptOptionTypes = new List<ScriptOptionTypeListItemModel>();
-    for ( Int32 i = 0; i < ButtonModel_NumScriptOptionTypes(cppModel); i++ )
-      mMangedAvailableScriptOptionTypes.Add(new ScriptOptionTypeListItemModel(ButtonModel_ScriptOptionTypeAt(cppModel, i)));
+    if ( mCppModel != null )
+    {
+      for ( Int32 i = 0; i < ButtonModel_NumStepActionTypes(cppModel); i++ )
+        mManagedAvailableStepActionTypes.Add(new StepActionTypeListItemModel(ButtonModel_StepActionTypeAt(cppModel, i)));
+
+      for ( Int32 i = 0; i < ButtonModel_NumScriptOptionTypes(cppModel); i++ )
+        mMangedAvailableScriptOptionTypes.Add(new ScriptOptionTypeListItemModel(ButtonModel_ScriptOptionTypeAt(cppModel, i)));
+    }
 
   }// ManagedButtonInteropModel
 

@@ -65,8 +65,9 @@ partial class
 
     // Wrap each available segment type the C++ model offers
     mManagedAvailableTypes = new List<SegmentTypeListItemModel>();
-    for ( Int32 i = 0; i < SegmentedBarModel_NumSegmentTypes(cppModel); i++ )
-      mManagedAvailableTypes.Add(new SegmentTypeListItemModel(SegmentedBarModel_SegmentTypeAt(cppModel, i)));
+    if ( mCppModel != null )
+      for ( Int32 i = 0; i < SegmentedBarModel_NumSegmentTypes(cppModel); i++ )
+        mManagedAvailableTypes.Add(new SegmentTypeListItemModel(SegmentedBarModel_SegmentTypeAt(cppModel, i)));
 
   }// ManagedSegmentsInteropModel
 

@@ -168,6 +168,16 @@ public unsafe class ButtonBarTests
     }
 
     [Fact]
+    public void ASegmentsModelMadeBeforeItsNativeBarReadsTheBarOnceSet()
+    {
+        var native = new SegmentedBarModel { mNumSegments = 2 };
+        var segmentsModel = new ManagedSegmentsInteropModel(null);
+        Assert.Empty(segmentsModel.AvailableTypes);
+        segmentsModel.SetCppModel(&native);
+        Assert.Equal(2, ((IManagedSegmentsModel)segmentsModel).Count);
+    }
+
+    [Fact]
     public void ASelectionDuringAnUpdateIsIgnored()
     {
         var native = new SegmentedBarModel { mSelectedSegmentIndex = 1 };
