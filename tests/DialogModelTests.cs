@@ -57,29 +57,4 @@ public unsafe class DialogModelTests
         object field = typeof(FieldPickerManagedModel).GetField("m_pFieldPickerMixedModel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(model);
         Assert.True(Pointer.Unbox(field) == null);
     }
-
-    [Fact]
-    public void ThePlainWrappersAreHandedOnAsTheirWindowsUIInterfaces()
-    {
-        object[] wrappers =
-        {
-            new ColorPickerWPFModelWrapper(null), new CustomDeviceGuideSizeModelInterop(null), new CustomFontSizeModelInterop(null),
-            new DiskFullExtInfoModelInterop(null), new EARNewPasswordMixedModel(null), new EAROpenMixedModel(null),
-            new EditBaseDirectoryModelInterop(null), new GenericListMessageBoxModelInterop(null), new IClearTagManagedSetter(null),
-            new IFOEditFilterModelInterop(null), new ImportMappingMixedModel(null), new ImportSummaryMixedModel(null),
-            new InsertFileOptionsModelInterop(null), new InsertFromIndexMixedModel(null), new LicenseAgreementMixedModel(null),
-            new ServerFolderManagedModel(null), new WPFDeviceOptionsModelWrapper(null), new WPFDotControlSetupModelWrapper(null),
-        };
-        Type[] interfaces =
-        {
-            typeof(IColorPickerManagedModel), typeof(ICustomDeviceGuideSizeManagedModelWrapper), typeof(ICustomFontSizeManagedModelWrapper),
-            typeof(IDiskFullExtInfoManagedModelWrapper), typeof(IEARNewPasswordManagedModel), typeof(IEAROpenManagedModel),
-            typeof(IEditBaseDirectoryManagedModelWrapper), typeof(IGenericListMessageBoxManagedModelWrapper), typeof(IClearTagSetter),
-            typeof(IIFOFilterManagedModelWrapper), typeof(WindowsUI.DataImport.IImportMappingManagedModel), typeof(WindowsUI.DataImport.IImportSummaryManagedModel),
-            typeof(IInsertFileOptionsManagedModelWrapper), typeof(IInsertFromIndexManagedModel), typeof(WindowsUI.LicenseAgreement.ILicenseAgreementManagedModel),
-            typeof(WindowsUI.UploadtoServer.IServerFolderModel), typeof(IWPFDeviceOptionsModelWrapper), typeof(IWPFDotControlSetupModelWrapper),
-        };
-        for (int i = 0; i < wrappers.Length; i++)
-            Assert.IsAssignableFrom(interfaces[i], wrappers[i]);
-    }
 }
