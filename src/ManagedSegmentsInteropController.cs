@@ -131,7 +131,7 @@ class ManagedSegmentsInteropController : IManagedSegmentsController
     // (the "next" and "previous" controls) having focus after
     // blindly navigating through calc edit controls with
     // the tab key.
-    if ( mManagedSegmentedBarModel != null )
+    if ( mManagedSegmentsModel != null )
       mManagedSegmentsModel.OnPropertyChanged("RestoreCalcEditFocus");
 
     // This tells the compiler not to remove any managed items while

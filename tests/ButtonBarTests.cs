@@ -239,6 +239,10 @@ public unsafe class ButtonBarTests
         controller.OnCurrentButtonTypeChanged();
         Assert.Equal(new[] { "CalcString", "showTitleBar", "EdgeDirection" }, popoverNotices);
         Assert.Equal(new[] { "hasAction", "ActionType" }, buttonNotices);
+
+        barNotices.Clear();
+        new ManagedSegmentsInteropController(null, bar, button, popover, &cppController).NotifyCurrentObjectChange();
+        Assert.Equal(new[] { "SelectSegmentOptions", "SelectedSegmentIndex" }, barNotices);
     }
 
     [Fact]
