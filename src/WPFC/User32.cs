@@ -49,6 +49,9 @@ namespace WPFC
         public static extern IntPtr LoadImageW(IntPtr instance, IntPtr name, uint type, int cx, int cy, uint load);
 
         [DllImport("user32.dll")]
+        public static extern int DestroyIcon(IntPtr icon);
+
+        [DllImport("user32.dll")]
         private static extern uint GetDpiForSystem();
 
         // The screen's scale: 1.0 at 96 dpi

@@ -263,7 +263,7 @@ namespace WPFC
             DispatcherTimer timer = sender as DispatcherTimer ;
 
             timer.Stop();
-            timer.Tick -= (Object)e as EventHandler ;
+            timer.Tick -= new EventHandler(this.OnUpdateEmptySelectionTimer);
 
             if (this != null && this.SelectedIndex == -1)
             {

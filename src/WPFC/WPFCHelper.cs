@@ -34,6 +34,9 @@ namespace WPFC
         [DllImport("kernel32.dll")]
         private static extern uint SizeofResource(IntPtr module, IntPtr resource);
 
+        [DllImport("gdi32.dll")]
+        private static extern int DeleteObject(IntPtr gdiObject);
+
 
         public static WPFCTag GetTag(Object obj)
         {
@@ -193,7 +196,10 @@ namespace WPFC
             {
                 IntPtr hIcon = User32.LoadImageW(module, resourceID, IMAGE_ICON, 0, 0, 0);
                 if (hIcon != IntPtr.Zero)
+                {
                     img.Source = Imaging.CreateBitmapSourceFromHIcon(hIcon, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                    User32.DestroyIcon(hIcon);
+                }
             }
             else if (tag.GetImageType() == WPFCTag.kImageTypePNG)
             {
@@ -210,7 +216,10 @@ namespace WPFC
             {
                 IntPtr hBitmap = User32.LoadImageW(module, resourceID, IMAGE_BITMAP, 0, 0, LR_CREATEDIBSECTION);
                 if (hBitmap != IntPtr.Zero)
+                {
                     img.Source = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                    DeleteObject(hBitmap);
+                }
             }
         }
     }

@@ -143,7 +143,7 @@ namespace WPFC
                 padding.Right += 16;
                 tb.Padding = padding;
             }
-            else if (tb.Background != null)
+            else if (tb.Background is ImageBrush)
             {
                 if (tb.Padding.Right >= 16)
                 {

@@ -218,7 +218,7 @@ namespace WPFC
             if (this.IsOpen)
             {
                 Nullable<bool> flag = this.DialogResult;
-                if (flag.HasValue)
+                if (this.IsModal && !flag.HasValue)
                 {
                     this.DialogResult = result;
                 }
@@ -674,7 +674,7 @@ namespace WPFC
                             return;
                         }
                     }
-                    this.DispatchMessage(273U, 2UL, 0L, true, null);
+                    this.DispatchMessage(273U, (ulong) this.GetCancelObjectID(), 0L, true, null);
                     return;
                 }
                 this.DispatchMessage(0x10u, 0UL, 0L, true, null);
