@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.Serialization;
-using d;
+using CrtImplementationDetails;
 using Xunit;
 
 // Job 12: the errors raised while the mixed module loads.

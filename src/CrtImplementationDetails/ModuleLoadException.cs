@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using System.Security;
 
-namespace d
+namespace CrtImplementationDetails
 {
 	[Serializable]
     class ModuleLoadException : System.Exception
