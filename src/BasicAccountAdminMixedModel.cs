@@ -14,21 +14,21 @@ internal unsafe class BasicAccountAdminMixedModel : WindowsUI.SecurityAccess.ISe
     // Method to finish initialization
     public virtual bool FinishInitialization()
     {
-        bool result = Module1.lto(m_pBasicAccountAdminNativeModel);
+        bool result = Module1.BasicAccountAdminModel_FinishInitialization(m_pBasicAccountAdminNativeModel);
         GC.KeepAlive(this);
         return result;
     }
 
     public virtual bool IsWarningFilterMenuDescription()
     {
-        bool result = Module1.lsd(m_pBasicAccountAdminNativeModel);
+        bool result = Module1.BasicAccountAdminModel_IsWarningFilterMenuDescription(m_pBasicAccountAdminNativeModel);
         GC.KeepAlive(this);
         return result;
     }
 
     public virtual bool IsSetFilterMenuSelectedIndexAsync(int menuIndex)
     {
-        bool result = Module1.lrk(m_pBasicAccountAdminNativeModel, menuIndex);
+        bool result = Module1.BasicAccountAdminModel_IsSetFilterMenuSelectedIndexAsync(m_pBasicAccountAdminNativeModel, menuIndex);
         GC.KeepAlive(this);
         return result;
     }
@@ -36,7 +36,7 @@ internal unsafe class BasicAccountAdminMixedModel : WindowsUI.SecurityAccess.ISe
     // Method to get the currently selected index of the filter menu
     public virtual int GetFilterMenuSelectedIndex()
     {
-        int result = Module1.lsc(m_pBasicAccountAdminNativeModel);
+        int result = Module1.BasicAccountAdminModel_GetFilterMenuSelectedIndex(m_pBasicAccountAdminNativeModel);
         GC.KeepAlive(this);
         return result;
     }
@@ -44,14 +44,14 @@ internal unsafe class BasicAccountAdminMixedModel : WindowsUI.SecurityAccess.ISe
     // Method to set the filter menu selection
     public virtual void SetFilterMenuSelectedIndex(int menuIndex)
     {
-        Module1.lsb(m_pBasicAccountAdminNativeModel, menuIndex);
+        Module1.BasicAccountAdminModel_SetFilterMenuSelectedIndex(m_pBasicAccountAdminNativeModel, menuIndex);
         GC.KeepAlive(this);
     }
 
     // Method to check if account type column is visible
     public virtual bool IsAccountTypeColumnVisible()
     {
-        bool result = Module1.lrz(m_pBasicAccountAdminNativeModel);
+        bool result = Module1.BasicAccountAdminModel_IsAccountTypeColumnVisible(m_pBasicAccountAdminNativeModel);
         GC.KeepAlive(this);
         return result;
     }
@@ -59,28 +59,28 @@ internal unsafe class BasicAccountAdminMixedModel : WindowsUI.SecurityAccess.ISe
     // Method to check if user has made changes
     public virtual bool HasUserMadeChanges()
     {
-        bool result = Module1.lsi(m_pBasicAccountAdminNativeModel);
+        bool result = Module1.BasicAccountAdminModel_HasUserMadeChanges(m_pBasicAccountAdminNativeModel);
         GC.KeepAlive(this);
         return result;
     }
 
     public virtual bool IsCurrentUserTeamManager()
     {
-        bool result = Module1.ltk(m_pBasicAccountAdminNativeModel);
+        bool result = Module1.BasicAccountAdminModel_IsCurrentUserTeamManager(m_pBasicAccountAdminNativeModel);
         GC.KeepAlive(this);
         return result;
     }
 
     public virtual bool IsFullAccessMode()
     {
-        bool result = Module1.lrq(m_pBasicAccountAdminNativeModel);
+        bool result = Module1.BasicAccountAdminModel_IsFullAccessMode(m_pBasicAccountAdminNativeModel);
         GC.KeepAlive(this);
         return result;
     }
 
     public virtual bool CanManageAdvancedSecurity()
     {
-        bool result = Module1.lrp(m_pBasicAccountAdminNativeModel);
+        bool result = Module1.BasicAccountAdminModel_CanManageAdvancedSecurity(m_pBasicAccountAdminNativeModel);
         GC.KeepAlive(this);
         return result;
     }

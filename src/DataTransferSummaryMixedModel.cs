@@ -14,7 +14,7 @@ internal unsafe class DataTransferSummaryMixedModel : WindowsUI.IDataTransferSum
     // Method to get dialog preface
     public virtual string GetDialogPreface()
     {
-        string result = TypeConverter.ConvertFromUnistring(Module1.ltq(m_pDataTransferSummaryNativeModel));
+        string result = TypeConverter.ConvertFromUnistring(Module1.DataTransferSummaryModel_GetDialogPreface(m_pDataTransferSummaryNativeModel));
         GC.KeepAlive(this);
         return result;
     }
@@ -22,7 +22,7 @@ internal unsafe class DataTransferSummaryMixedModel : WindowsUI.IDataTransferSum
     // Method to determine whether the operation was a success
     public virtual bool IsSuccess()
     {
-        bool result = Module1.ltr(m_pDataTransferSummaryNativeModel);
+        bool result = Module1.DataTransferSummaryModel_IsSuccess(m_pDataTransferSummaryNativeModel);
         GC.KeepAlive(this);
         return result;
     }
@@ -30,7 +30,7 @@ internal unsafe class DataTransferSummaryMixedModel : WindowsUI.IDataTransferSum
     // Method to get status value
     public virtual string GetStatusValue()
     {
-        string result = TypeConverter.ConvertFromUnistring(Module1.lts(m_pDataTransferSummaryNativeModel));
+        string result = TypeConverter.ConvertFromUnistring(Module1.DataTransferSummaryModel_GetStatusValue(m_pDataTransferSummaryNativeModel));
         GC.KeepAlive(this);
         return result;
     }
@@ -38,7 +38,7 @@ internal unsafe class DataTransferSummaryMixedModel : WindowsUI.IDataTransferSum
     // Method to get transferred value
     public virtual string GetTransferredValue()
     {
-        string result = TypeConverter.ConvertFromUnistring(Module1.ltt(m_pDataTransferSummaryNativeModel));
+        string result = TypeConverter.ConvertFromUnistring(Module1.DataTransferSummaryModel_GetTransferredValue(m_pDataTransferSummaryNativeModel));
         GC.KeepAlive(this);
         return result;
     }
@@ -46,7 +46,7 @@ internal unsafe class DataTransferSummaryMixedModel : WindowsUI.IDataTransferSum
     // Method to get skipped value
     public virtual string GetSkippedValue()
     {
-        string result = TypeConverter.ConvertFromUnistring(Module1.ltu(m_pDataTransferSummaryNativeModel));
+        string result = TypeConverter.ConvertFromUnistring(Module1.DataTransferSummaryModel_GetSkippedValue(m_pDataTransferSummaryNativeModel));
         GC.KeepAlive(this);
         return result;
     }
@@ -54,7 +54,7 @@ internal unsafe class DataTransferSummaryMixedModel : WindowsUI.IDataTransferSum
     // Method to get dialog epilogue
     public virtual string GetDialogEpilogue()
     {
-        string result = TypeConverter.ConvertFromUnistring(Module1.ltv(m_pDataTransferSummaryNativeModel));
+        string result = TypeConverter.ConvertFromUnistring(Module1.DataTransferSummaryModel_GetDialogEpilogue(m_pDataTransferSummaryNativeModel));
         GC.KeepAlive(this);
         return result;
     }
@@ -62,7 +62,7 @@ internal unsafe class DataTransferSummaryMixedModel : WindowsUI.IDataTransferSum
     // Method to check if associated log file exists
     public virtual bool HasAssociatedLogFile()
     {
-        bool result = Module1.ltw(m_pDataTransferSummaryNativeModel);
+        bool result = Module1.DataTransferSummaryModel_HasAssociatedLogFile(m_pDataTransferSummaryNativeModel);
         GC.KeepAlive(this);
         return result;
     }

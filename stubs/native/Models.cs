@@ -111,39 +111,39 @@ internal struct IContainerDataTransferModelWrapper
 internal partial class Module1
 {
     // BasicAccountAdminModel
-    internal static unsafe bool lto(BasicAccountAdminModel* m)
+    internal static unsafe bool BasicAccountAdminModel_FinishInitialization(BasicAccountAdminModel* m)
     {
         m->mInitialized = m->mFinishInitializationResult;
         return m->mInitialized;
     }
-    internal static unsafe bool lsd(BasicAccountAdminModel* m) { return m->mWarningFilterMenuDescription; }
-    internal static unsafe bool lrk(BasicAccountAdminModel* m, int menuIndex) { return menuIndex == m->mAsyncFilterMenuIndex; }
-    internal static unsafe int lsc(BasicAccountAdminModel* m) { return m->mFilterMenuSelectedIndex; }
-    internal static unsafe void lsb(BasicAccountAdminModel* m, int menuIndex) { m->mFilterMenuSelectedIndex = menuIndex; }
-    internal static unsafe bool lrz(BasicAccountAdminModel* m) { return m->mAccountTypeColumnVisible; }
-    internal static unsafe bool lsi(BasicAccountAdminModel* m) { return m->mUserMadeChanges; }
-    internal static unsafe bool ltk(BasicAccountAdminModel* m) { return m->mCurrentUserTeamManager; }
-    internal static unsafe bool lrq(BasicAccountAdminModel* m) { return m->mFullAccessMode; }
-    internal static unsafe bool lrp(BasicAccountAdminModel* m) { return m->mCanManageAdvancedSecurity; }
+    internal static unsafe bool BasicAccountAdminModel_IsWarningFilterMenuDescription(BasicAccountAdminModel* m) { return m->mWarningFilterMenuDescription; }
+    internal static unsafe bool BasicAccountAdminModel_IsSetFilterMenuSelectedIndexAsync(BasicAccountAdminModel* m, int menuIndex) { return menuIndex == m->mAsyncFilterMenuIndex; }
+    internal static unsafe int BasicAccountAdminModel_GetFilterMenuSelectedIndex(BasicAccountAdminModel* m) { return m->mFilterMenuSelectedIndex; }
+    internal static unsafe void BasicAccountAdminModel_SetFilterMenuSelectedIndex(BasicAccountAdminModel* m, int menuIndex) { m->mFilterMenuSelectedIndex = menuIndex; }
+    internal static unsafe bool BasicAccountAdminModel_IsAccountTypeColumnVisible(BasicAccountAdminModel* m) { return m->mAccountTypeColumnVisible; }
+    internal static unsafe bool BasicAccountAdminModel_HasUserMadeChanges(BasicAccountAdminModel* m) { return m->mUserMadeChanges; }
+    internal static unsafe bool BasicAccountAdminModel_IsCurrentUserTeamManager(BasicAccountAdminModel* m) { return m->mCurrentUserTeamManager; }
+    internal static unsafe bool BasicAccountAdminModel_IsFullAccessMode(BasicAccountAdminModel* m) { return m->mFullAccessMode; }
+    internal static unsafe bool BasicAccountAdminModel_CanManageAdvancedSecurity(BasicAccountAdminModel* m) { return m->mCanManageAdvancedSecurity; }
 
     // DataTransferSummaryModel
-    internal static unsafe Draco.unistring* ltq(DataTransferSummaryModel* m) { return &m->mPreface; }
-    internal static unsafe bool ltr(DataTransferSummaryModel* m) { return m->mSuccess; }
-    internal static unsafe Draco.unistring* lts(DataTransferSummaryModel* m) { return &m->mStatus; }
-    internal static unsafe Draco.unistring* ltt(DataTransferSummaryModel* m) { return &m->mTransferred; }
-    internal static unsafe Draco.unistring* ltu(DataTransferSummaryModel* m) { return &m->mSkipped; }
-    internal static unsafe Draco.unistring* ltv(DataTransferSummaryModel* m) { return &m->mEpilogue; }
-    internal static unsafe bool ltw(DataTransferSummaryModel* m) { return m->mHasLogFile; }
+    internal static unsafe Draco.unistring* DataTransferSummaryModel_GetDialogPreface(DataTransferSummaryModel* m) { return &m->mPreface; }
+    internal static unsafe bool DataTransferSummaryModel_IsSuccess(DataTransferSummaryModel* m) { return m->mSuccess; }
+    internal static unsafe Draco.unistring* DataTransferSummaryModel_GetStatusValue(DataTransferSummaryModel* m) { return &m->mStatus; }
+    internal static unsafe Draco.unistring* DataTransferSummaryModel_GetTransferredValue(DataTransferSummaryModel* m) { return &m->mTransferred; }
+    internal static unsafe Draco.unistring* DataTransferSummaryModel_GetSkippedValue(DataTransferSummaryModel* m) { return &m->mSkipped; }
+    internal static unsafe Draco.unistring* DataTransferSummaryModel_GetDialogEpilogue(DataTransferSummaryModel* m) { return &m->mEpilogue; }
+    internal static unsafe bool DataTransferSummaryModel_HasAssociatedLogFile(DataTransferSummaryModel* m) { return m->mHasLogFile; }
 
     // FMBrowserSettingsModel
-    internal static unsafe int lui(FMBrowserSettingsModel* m) { return m->mNumFiles; }
-    internal static unsafe bool lug(FMBrowserSettingsModel* m, int index) { return m->mFiles[index].mEditable; }
-    internal static unsafe int luf(FMBrowserSettingsModel* m, int index) { return m->mFiles[index].mPendingSharingState; }
-    internal static unsafe void lue(FMBrowserSettingsModel* m, int index, int state) { m->mFiles[index].mPendingSharingState = state; }
-    internal static unsafe bool luc(FMBrowserSettingsModel* m, int index) { return m->mFiles[index].mPendingHidden; }
-    internal static unsafe void lub(FMBrowserSettingsModel* m, int index, bool hidden) { m->mFiles[index].mPendingHidden = hidden; }
+    internal static unsafe int FMBrowserSettingsModel_NumberOfFiles(FMBrowserSettingsModel* m) { return m->mNumFiles; }
+    internal static unsafe bool FMBrowserSettingsModel_GetIsEditable(FMBrowserSettingsModel* m, int index) { return m->mFiles[index].mEditable; }
+    internal static unsafe int FMBrowserSettingsModel_GetSharingState(FMBrowserSettingsModel* m, int index) { return m->mFiles[index].mPendingSharingState; }
+    internal static unsafe void FMBrowserSettingsModel_SetSharingState(FMBrowserSettingsModel* m, int index, int state) { m->mFiles[index].mPendingSharingState = state; }
+    internal static unsafe bool FMBrowserSettingsModel_GetFileHidden(FMBrowserSettingsModel* m, int index) { return m->mFiles[index].mPendingHidden; }
+    internal static unsafe void FMBrowserSettingsModel_SetFileHidden(FMBrowserSettingsModel* m, int index, bool hidden) { m->mFiles[index].mPendingHidden = hidden; }
 
-    internal static unsafe void luk(FMBrowserSettingsModel* m)
+    internal static unsafe void FMBrowserSettingsModel_CommitChanges(FMBrowserSettingsModel* m)
     {
         for (int i = 0; i < m->mNumFiles; i++)
         {
@@ -152,7 +152,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void luj(FMBrowserSettingsModel* m)
+    internal static unsafe void FMBrowserSettingsModel_AbortChanges(FMBrowserSettingsModel* m)
     {
         for (int i = 0; i < m->mNumFiles; i++)
         {
