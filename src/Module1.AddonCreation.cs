@@ -65,13 +65,13 @@ internal partial class Module1
     {
         if (_Count > 576460752303423487)
         {
-            ims();
+            ThrowLengthError();
         }
         ulong _Bytes = _Count * 32;
         void* result_11;
         if (_Bytes >= 4096)
         {
-            result_11 = iob(_Bytes);
+            result_11 = NewAligned(_Bytes);
         }
         else if (_Bytes != 0)
         {

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
     internal static unsafe long GetInteropWindowHandle(CalcInteropWindow* _this) {
-        return jhn((InteropWindow*)_this);
+        return InteropWindow_GetSafeHwnd((InteropWindow*)_this);
     }
 
     [System.Security.SecuritySafeCritical]
@@ -110,13 +110,13 @@ internal partial class Module1
     {
         if (_Count > 4611686018427387903)
         {
-            ims();
+            ThrowLengthError();
         }
         ulong _Bytes = _Count * 4;
         void* result_12;
         if (_Bytes >= 4096)
         {
-            result_12 = iob(_Bytes);
+            result_12 = NewAligned(_Bytes);
         }
         else if (_Bytes != 0)
         {
@@ -232,7 +232,7 @@ internal partial class Module1
         return _this;
     }
     internal static unsafe void ReleaseIcObject(std.ic* _this) {
-        loh((Draco.unistring*)_this);
+        DestroyUnistring((Draco.unistring*)_this);
     }
     internal static unsafe void ReleaseIeObject(std.NativeBlock24_01* _this) {
         iwk(_this);
@@ -294,10 +294,10 @@ internal partial class Module1
     }
     internal static unsafe CRuntimeClass* GetChangeFolderRuntimeClass()
     {
-        return jht();
+        return GetBaseRuntimeClass();
     }
     internal static unsafe AFX_MSGMAP* GetChangeFolderMessageMap(ChangeFolderWnd* _this) {
-        return ixh();
+        return GetChangeFolderBaseMessageMap();
     }
     [System.Security.SecuritySafeCritical]
     internal static unsafe global::WindowsUI.UploadtoServer.ChangeFolderDlg GetChangeFolderDialog(ChangeFolderHandle* _this) {
@@ -367,38 +367,38 @@ internal partial class Module1
     }
     internal static unsafe CRuntimeClass* GetCameraStillRuntimeClass()
     {
-        return jht();
+        return GetBaseRuntimeClass();
     }
     internal static unsafe AFX_MSGMAP* GetCameraStillMessageMap(CameraStillOptionsInteropWnd* _this) {
-        return izr();
+        return GetCameraStillBaseMessageMap();
     }
     internal static unsafe CRuntimeClass* GetCameraVideoRuntimeClass()
     {
-        return jht();
+        return GetBaseRuntimeClass();
     }
     internal static unsafe AFX_MSGMAP* GetCameraVideoMessageMap(CameraVideoOptionsInteropWnd* _this) {
-        return izz();
+        return GetCameraVideoBaseMessageMap();
     }
     internal static unsafe CRuntimeClass* GetMicrophoneRuntimeClass()
     {
-        return jht();
+        return GetBaseRuntimeClass();
     }
     internal static unsafe AFX_MSGMAP* GetMicrophoneMessageMap(MicrophoneOptionsInteropWnd* _this) {
-        return jah();
+        return GetMicrophoneBaseMessageMap();
     }
     internal static unsafe CRuntimeClass* GetBarCodeRuntimeClass()
     {
-        return jht();
+        return GetBaseRuntimeClass();
     }
     internal static unsafe AFX_MSGMAP* GetBarCodeMessageMap(BarCodeOptionsInteropWnd* _this) {
-        return jap();
+        return GetBarCodeBaseMessageMap();
     }
     internal static unsafe CRuntimeClass* GetSignatureRuntimeClass()
     {
-        return jht();
+        return GetBaseRuntimeClass();
     }
     internal static unsafe AFX_MSGMAP* GetSignatureMessageMap(SignatureOptionsInteropWnd* _this) {
-        return jax();
+        return GetSignatureBaseMessageMap();
     }
 
     [System.Security.SecuritySafeCritical]

@@ -220,7 +220,7 @@ internal partial class Module1
 	{
 		if (updateKind == 11)
 		{
-			Module1.jsa(a, canInteract);
+			Module1.ManageLayoutsWindow_SetCanInteract(a, canInteract);
 		}
 	}
 
@@ -302,13 +302,13 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ims();
+			Module1.ThrowLengthError();
 		}
 		ulong num2 = _Count * 8UL;
 		ILayoutNode** ptr;
 		if (num2 >= 4096UL)
 		{
-			ptr = (ILayoutNode**)Module1.iob(num2);
+			ptr = (ILayoutNode**)Module1.NewAligned(num2);
 		}
 		else if (num2 != 0UL)
 		{
@@ -469,13 +469,13 @@ internal partial class Module1
 	{
 		if (_Count > 576460752303423487UL)
 		{
-			Module1.ims();
+			Module1.ThrowLengthError();
 		}
 		ulong num2 = _Count * 32UL;
 		global::std.nb* ptr;
 		if (num2 >= 4096UL)
 		{
-			ptr = (global::std.nb*)Module1.iob(num2);
+			ptr = (global::std.nb*)Module1.NewAligned(num2);
 		}
 		else if (num2 != 0UL)
 		{
@@ -674,7 +674,7 @@ internal partial class Module1
 
 	internal unsafe static long GetScriptingWindowHandle(ScriptingInteropWindow* a)
 	{
-		return Module1.jhn((InteropWindow*)a);
+		return Module1.InteropWindow_GetSafeHwnd((InteropWindow*)a);
 	}
 
 	internal unsafe static void DestroyNativeBlock24_15(global::std.NativeBlock24_15* a)
@@ -742,13 +742,13 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ims();
+			Module1.ThrowLengthError();
 		}
 		ulong num2 = _Count * 8UL;
 		IScriptView** ptr;
 		if (num2 >= 4096UL)
 		{
-			ptr = (IScriptView**)Module1.iob(num2);
+			ptr = (IScriptView**)Module1.NewAligned(num2);
 		}
 		else if (num2 != 0UL)
 		{
@@ -765,13 +765,13 @@ internal partial class Module1
 	{
 		if (_Count > 2305843009213693951UL)
 		{
-			Module1.ims();
+			Module1.ThrowLengthError();
 		}
 		ulong num2 = _Count * 8UL;
 		IScriptNode** ptr;
 		if (num2 >= 4096UL)
 		{
-			ptr = (IScriptNode**)Module1.iob(num2);
+			ptr = (IScriptNode**)Module1.NewAligned(num2);
 		}
 		else if (num2 != 0UL)
 		{
@@ -788,13 +788,13 @@ internal partial class Module1
 	{
 		if (_Count > 9223372036854775807UL)
 		{
-			Module1.ims();
+			Module1.ThrowLengthError();
 		}
 		ulong num2 = _Count * 2UL;
 		short* ptr;
 		if (num2 >= 4096UL)
 		{
-			ptr = (short*)Module1.iob(num2);
+			ptr = (short*)Module1.NewAligned(num2);
 		}
 		else if (num2 != 0UL)
 		{

@@ -110,7 +110,7 @@ internal partial class Module1
         return (global::System.Windows.Window)_handle.Target;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe global::WPFC.WPFCWindow kom(rk* _this) {
+    internal static unsafe global::WPFC.WPFCWindow GetWPFCWindow(WPFCWindowHandle* _this) {
         IntPtr _pThis = new IntPtr(*(long*)_this);
         global::System.Runtime.InteropServices.GCHandle _handle = (global::System.Runtime.InteropServices.GCHandle)_pThis;
         return (global::WPFC.WPFCWindow)_handle.Target;
@@ -144,7 +144,7 @@ internal partial class Module1
         return (ulong)long.MaxValue;
     }
     internal static unsafe void ReleaseSwapStream(Draco.SwapIStream* _this) {
-        lpy((Draco.RefCountedObj*)_this);
+        ReleaseRefCountedObj((Draco.RefCountedObj*)_this);
     }
     internal static unsafe void ReleaseFunctionObject(std.NativeBlock24_11* _this) {
         iqd(_this);
@@ -257,13 +257,13 @@ internal partial class Module1
     internal static unsafe std.fx* AllocateGaArray(std.ga* _al, ulong _Count) {
         if (_Count > 192153584101141162)
         {
-            ims();
+            ThrowLengthError();
         }
         ulong _Bytes = _Count * 96;
         void* result_10;
         if (_Bytes >= 4096)
         {
-            result_10 = iob(_Bytes);
+            result_10 = NewAligned(_Bytes);
         }
         else if (_Bytes != 0)
         {

@@ -647,7 +647,7 @@ namespace WPFC
 
         public static unsafe WPFCWindow FromPtr(void* pWPFObject)
         {
-            return Module1.kom((rk*) pWPFObject);
+            return Module1.GetWPFCWindow((WPFCWindowHandle*) pWPFObject);
         }
 
         protected override void OnRender(DrawingContext drawingContext)

@@ -10,7 +10,7 @@ namespace std
         [SpecialName]
         public static void ReleaseNative(NativeRecord* record)
         {
-            Module1.jes((NativeBuffer*)record);
+            Module1.DestroyNativeBuffer((NativeBuffer*)record);
         }
 
         private long mData;

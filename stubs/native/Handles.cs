@@ -40,4 +40,4 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct WindowHandle { private long mHandle; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct WorkflowUIHandle { private long mHandle; }
 // the WPFCWindow that a native dialog keeps (WPFCWindow.FromPtr)
-[StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct rk { private long mHandle; }
+[StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct WPFCWindowHandle { private long mHandle; }

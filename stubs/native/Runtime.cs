@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    // Blocks handed out by @new/iob and not yet deleted (what a debug heap would report as leaks).
+    // Blocks handed out by @new/NewAligned and not yet deleted (what a debug heap would report as leaks).
     internal static int sLiveBlocks;
 
     // operator new
@@ -19,7 +19,7 @@ internal partial class Module1
     }
 
     // the aligned operator new that the allocators use from 4096 bytes on
-    internal static unsafe void* iob(ulong bytes)
+    internal static unsafe void* NewAligned(ulong bytes)
     {
         return @new(bytes);
     }
@@ -40,7 +40,7 @@ internal partial class Module1
     }
 
     // std::_Xlength_error: a native exception reaches managed code as an SEHException
-    internal static void ims()
+    internal static void ThrowLengthError()
     {
         throw new SEHException("vector too long");
     }

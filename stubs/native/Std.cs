@@ -159,7 +159,7 @@ internal partial class Module1
     internal static unsafe void iui(std.NativeBlock24_18* a) { DestroyOwner(a); }
     internal static unsafe void iwk(std.NativeBlock24_01* a) { DestroyOwner(a); }
     internal static unsafe void iwl(std.NativeBlock24_14* a) { DestroyOwner(a); }
-    internal static unsafe void jes(std.NativeBuffer* a) { DestroyOwner(a); }
+    internal static unsafe void DestroyNativeBuffer(std.NativeBuffer* a) { DestroyOwner(a); }
     internal static unsafe void jro(std.mf* a) { DestroyOwner(a); }
     internal static unsafe void jrp(std.mg* a) { DestroyOwner(a); }
     internal static unsafe void jsj(std.mi* a) { DestroyOwner(a); }
@@ -176,13 +176,13 @@ internal partial class Module1
     internal static unsafe void jyf(std.NativeBlock24_05* a) { DestroyOwner(a); }
     internal static unsafe void jzx(std.NativeBlock24_07* a) { DestroyOwner(a); }
     internal static unsafe void kbe(std.om* a) { DestroyOwner(a); }
-    internal static unsafe void loh(Draco.unistring* a) { DestroyOwner(a); }
+    internal static unsafe void DestroyUnistring(Draco.unistring* a) { DestroyOwner(a); }
     internal static unsafe void jir(ka* a) { FreeClosure(a); }
     internal static unsafe void jiu(jx* a) { FreeClosure(a); }
     internal static unsafe void jiy(jt* a) { FreeClosure(a); }
 
     // RefCountedObj::Release: the last reference deletes the object.
-    internal static unsafe void lpy(Draco.RefCountedObj* a)
+    internal static unsafe void ReleaseRefCountedObj(Draco.RefCountedObj* a)
     {
         if (--a->mRefCount == 0)
             delete(a);

@@ -145,21 +145,21 @@ internal partial class Module1
     private static readonly unsafe AFX_MSGMAP* sBarCodeBaseMap = NewStatic<AFX_MSGMAP>();
     private static readonly unsafe AFX_MSGMAP* sSignatureBaseMap = NewStatic<AFX_MSGMAP>();
 
-    internal static unsafe CRuntimeClass* jht() { return sWndRuntimeClass; }
-    internal static unsafe AFX_MSGMAP* ixh() { return sChangeFolderBaseMap; }
-    internal static unsafe AFX_MSGMAP* izr() { return sCameraStillBaseMap; }
-    internal static unsafe AFX_MSGMAP* izz() { return sCameraVideoBaseMap; }
-    internal static unsafe AFX_MSGMAP* jah() { return sMicrophoneBaseMap; }
-    internal static unsafe AFX_MSGMAP* jap() { return sBarCodeBaseMap; }
-    internal static unsafe AFX_MSGMAP* jax() { return sSignatureBaseMap; }
+    internal static unsafe CRuntimeClass* GetBaseRuntimeClass() { return sWndRuntimeClass; }
+    internal static unsafe AFX_MSGMAP* GetChangeFolderBaseMessageMap() { return sChangeFolderBaseMap; }
+    internal static unsafe AFX_MSGMAP* GetCameraStillBaseMessageMap() { return sCameraStillBaseMap; }
+    internal static unsafe AFX_MSGMAP* GetCameraVideoBaseMessageMap() { return sCameraVideoBaseMap; }
+    internal static unsafe AFX_MSGMAP* GetMicrophoneBaseMessageMap() { return sMicrophoneBaseMap; }
+    internal static unsafe AFX_MSGMAP* GetBarCodeBaseMessageMap() { return sBarCodeBaseMap; }
+    internal static unsafe AFX_MSGMAP* GetSignatureBaseMessageMap() { return sSignatureBaseMap; }
 
     // CWnd::GetSafeHwnd
-    internal static unsafe long jhn(InteropWindow* wnd)
+    internal static unsafe long InteropWindow_GetSafeHwnd(InteropWindow* wnd)
     {
         return wnd == null ? 0L : (long)wnd->m_hWnd;
     }
 
-    internal static unsafe void jsa(ManageLayoutsWindow* wnd, bool canInteract)
+    internal static unsafe void ManageLayoutsWindow_SetCanInteract(ManageLayoutsWindow* wnd, bool canInteract)
     {
         wnd->mCanInteract = canInteract;
     }
