@@ -68,19 +68,19 @@ internal partial class Module1
             ThrowLengthError();
         }
         ulong _Bytes = _Count * 32;
-        void* result_11;
+        void* ptr;
         if (_Bytes >= 4096)
         {
-            result_11 = NewAligned(_Bytes);
+            ptr = NewAligned(_Bytes);
         }
         else if (_Bytes != 0)
         {
-            result_11 = @new(_Bytes);
+            ptr = @new(_Bytes);
         }
         else
         {
-            result_11 = null;
+            ptr = null;
         }
-        return (Draco.unistring*)result_11;
+        return (Draco.unistring*)ptr;
     }
 }

@@ -113,20 +113,20 @@ internal partial class Module1
             ThrowLengthError();
         }
         ulong _Bytes = _Count * 4;
-        void* result_12;
+        void* ptr;
         if (_Bytes >= 4096)
         {
-            result_12 = NewAligned(_Bytes);
+            ptr = NewAligned(_Bytes);
         }
         else if (_Bytes != 0)
         {
-            result_12 = @new(_Bytes);
+            ptr = @new(_Bytes);
         }
         else
         {
-            result_12 = null;
+            ptr = null;
         }
-        return (int*)result_12;
+        return (int*)ptr;
     }
     internal static unsafe INativeEventHandler* GetNullNativeEventHandler(InteropWnd* _this) {
         return null;

@@ -291,10 +291,10 @@ internal partial class Module1
 
 	internal unsafe static void DeleteLayoutNodeHolder(global::std.ml* a)
 	{
-		ulong num = (ulong)(*(long*)a);
-		if (num != 0UL)
+		ulong _Myptr = (ulong)(*(long*)a);
+		if (_Myptr != 0UL)
 		{
-			Module1.jsj(num);
+			Module1.jsj(_Myptr);
 		}
 	}
 
@@ -304,15 +304,15 @@ internal partial class Module1
 		{
 			Module1.ThrowLengthError();
 		}
-		ulong num2 = _Count * 8UL;
+		ulong _Bytes = _Count * 8UL;
 		ILayoutNode** ptr;
-		if (num2 >= 4096UL)
+		if (_Bytes >= 4096UL)
 		{
-			ptr = (ILayoutNode**)Module1.NewAligned(num2);
+			ptr = (ILayoutNode**)Module1.NewAligned(_Bytes);
 		}
-		else if (num2 != 0UL)
+		else if (_Bytes != 0UL)
 		{
-			ptr = (ILayoutNode**)Module1.@new(num2);
+			ptr = (ILayoutNode**)Module1.@new(_Bytes);
 		}
 		else
 		{
@@ -321,19 +321,18 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal unsafe static NETFramework* CopyFrameworkInfo(NETFramework* a, NETFramework* A_0)
+	internal unsafe static NETFramework* CopyFrameworkInfo(NETFramework* a, NETFramework* source)
 	{
 		return a;
 	}
 
-	internal unsafe static NETFramework* AssignFrameworkInfo(NETFramework* a, NETFramework* A_0)
+	internal unsafe static NETFramework* AssignFrameworkInfo(NETFramework* a, NETFramework* source)
 	{
 		return a;
 	}
 
 	internal static void RegisterGlobalHandlers()
 	{
-		global::System.Windows.Application application = global::System.Windows.Application.Current;
 		global::WindowsUI.GlobalEventHandler.RegisterHandlers();
 	}
 
@@ -436,21 +435,19 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseFirstGuard(global::std.bi.__l2._Guard_type* a)
 	{
-		ulong num = (ulong)(*(long*)a);
-		if (num != 0UL)
+		ulong _Myptr = (ulong)(*(long*)a);
+		if (_Myptr != 0UL)
 		{
-			ulong num2 = 16UL;
-			Module1.delete((void*)num, num2);
+			Module1.delete((void*)_Myptr, 16UL);
 		}
 	}
 
 	internal unsafe static void ReleaseSecondGuard(global::std.bj.__l2._Guard_type* a)
 	{
-		ulong num = (ulong)(*(long*)a);
-		if (num != 0UL)
+		ulong _Myptr = (ulong)(*(long*)a);
+		if (_Myptr != 0UL)
 		{
-			ulong num2 = 16UL;
-			Module1.delete((void*)num, num2);
+			Module1.delete((void*)_Myptr, 16UL);
 		}
 	}
 
@@ -471,15 +468,15 @@ internal partial class Module1
 		{
 			Module1.ThrowLengthError();
 		}
-		ulong num2 = _Count * 32UL;
+		ulong _Bytes = _Count * 32UL;
 		global::std.nb* ptr;
-		if (num2 >= 4096UL)
+		if (_Bytes >= 4096UL)
 		{
-			ptr = (global::std.nb*)Module1.NewAligned(num2);
+			ptr = (global::std.nb*)Module1.NewAligned(_Bytes);
 		}
-		else if (num2 != 0UL)
+		else if (_Bytes != 0UL)
 		{
-			ptr = (global::std.nb*)Module1.@new(num2);
+			ptr = (global::std.nb*)Module1.@new(_Bytes);
 		}
 		else
 		{
@@ -552,10 +549,10 @@ internal partial class Module1
 
 	internal unsafe static void DeleteOwnedBuffer(global::std.nm* a)
 	{
-		ulong num = (ulong)(*(long*)a);
-		if (num != 0UL)
+		ulong _Myptr = (ulong)(*(long*)a);
+		if (_Myptr != 0UL)
 		{
-			Module1.itz(num);
+			Module1.itz(_Myptr);
 		}
 	}
 
@@ -731,10 +728,10 @@ internal partial class Module1
 
 	internal unsafe static void DeleteScriptListHolder(global::std.nz* a)
 	{
-		ulong num = (ulong)(*(long*)a);
-		if (num != 0UL)
+		ulong _Myptr = (ulong)(*(long*)a);
+		if (_Myptr != 0UL)
 		{
-			Module1.jyd(num);
+			Module1.jyd(_Myptr);
 		}
 	}
 
@@ -744,15 +741,15 @@ internal partial class Module1
 		{
 			Module1.ThrowLengthError();
 		}
-		ulong num2 = _Count * 8UL;
+		ulong _Bytes = _Count * 8UL;
 		IScriptView** ptr;
-		if (num2 >= 4096UL)
+		if (_Bytes >= 4096UL)
 		{
-			ptr = (IScriptView**)Module1.NewAligned(num2);
+			ptr = (IScriptView**)Module1.NewAligned(_Bytes);
 		}
-		else if (num2 != 0UL)
+		else if (_Bytes != 0UL)
 		{
-			ptr = (IScriptView**)Module1.@new(num2);
+			ptr = (IScriptView**)Module1.@new(_Bytes);
 		}
 		else
 		{
@@ -767,15 +764,15 @@ internal partial class Module1
 		{
 			Module1.ThrowLengthError();
 		}
-		ulong num2 = _Count * 8UL;
+		ulong _Bytes = _Count * 8UL;
 		IScriptNode** ptr;
-		if (num2 >= 4096UL)
+		if (_Bytes >= 4096UL)
 		{
-			ptr = (IScriptNode**)Module1.NewAligned(num2);
+			ptr = (IScriptNode**)Module1.NewAligned(_Bytes);
 		}
-		else if (num2 != 0UL)
+		else if (_Bytes != 0UL)
 		{
-			ptr = (IScriptNode**)Module1.@new(num2);
+			ptr = (IScriptNode**)Module1.@new(_Bytes);
 		}
 		else
 		{
@@ -790,15 +787,15 @@ internal partial class Module1
 		{
 			Module1.ThrowLengthError();
 		}
-		ulong num2 = _Count * 2UL;
+		ulong _Bytes = _Count * 2UL;
 		short* ptr;
-		if (num2 >= 4096UL)
+		if (_Bytes >= 4096UL)
 		{
-			ptr = (short*)Module1.NewAligned(num2);
+			ptr = (short*)Module1.NewAligned(_Bytes);
 		}
-		else if (num2 != 0UL)
+		else if (_Bytes != 0UL)
 		{
-			ptr = (short*)Module1.@new(num2);
+			ptr = (short*)Module1.@new(_Bytes);
 		}
 		else
 		{
@@ -969,11 +966,10 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseThirdGuard(global::std.bc.__l2._Guard_type* a)
 	{
-		ulong num = (ulong)(*(long*)a);
-		if (num != 0UL)
+		ulong _Myptr = (ulong)(*(long*)a);
+		if (_Myptr != 0UL)
 		{
-			ulong num2 = 16UL;
-			Module1.delete((void*)num, num2);
+			Module1.delete((void*)_Myptr, 16UL);
 		}
 	}
 }

@@ -223,17 +223,7 @@ internal partial class Module1
         return (global::WindowsUI.FMWindow)_handle.Target;
     }
     internal static int ConvertOpenModeFlags(int _Mode) {
-        int _Cmode = 0;
-        int result_9;
-        if ((_Mode & 1) != 0)
-        {
-            result_9 = _Cmode;
-        }
-        else
-        {
-            result_9 = 4;
-        }
-        _Cmode = result_9;
+        int _Cmode = ((_Mode & 1) != 0) ? 0 : 4;
         if ((_Mode & 2) == 0)
         {
             _Cmode |= 2;
@@ -260,20 +250,20 @@ internal partial class Module1
             ThrowLengthError();
         }
         ulong _Bytes = _Count * 96;
-        void* result_10;
+        void* ptr;
         if (_Bytes >= 4096)
         {
-            result_10 = NewAligned(_Bytes);
+            ptr = NewAligned(_Bytes);
         }
         else if (_Bytes != 0)
         {
-            result_10 = @new(_Bytes);
+            ptr = @new(_Bytes);
         }
         else
         {
-            result_10 = null;
+            ptr = null;
         }
-        return (std.fx*)result_10;
+        return (std.fx*)ptr;
     }
     internal static unsafe void delete(void* _Ptr, void* _Place, m.__clr_placement_new_t _Tag) {
     }
