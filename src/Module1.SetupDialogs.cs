@@ -64,13 +64,13 @@ internal partial class Module1
     internal static unsafe void ReleaseDpObject(std.dp* _this) {
         itz(_this);
     }
-    internal static unsafe void ReleaseFjObject(std.NativeBlock32_01* _this) {
+    internal static unsafe void ReleaseNativeBlock32_01(std.NativeBlock32_01* _this) {
         iui((std.NativeBlock24_18*)_this);
     }
-    internal static unsafe void ReleaseHhObject(std.NativeBlock24_06* _this) {
+    internal static unsafe void ReleaseNativeBlock24_06(std.NativeBlock24_06* _this) {
         iub(_this);
     }
-    internal static unsafe void ReleaseFiObject(std.NativeBlock24_13* _this) {
+    internal static unsafe void ReleaseNativeBlock24_13(std.NativeBlock24_13* _this) {
         iuc(_this);
     }
 
@@ -99,7 +99,7 @@ internal partial class Module1
         global::System.Runtime.InteropServices.GCHandle _handle = (global::System.Runtime.InteropServices.GCHandle)_pThis;
         return (global::WindowsUI.Scripting.EditWorkspace)_handle.Target;
     }
-    internal static unsafe void ReleaseHmObject(std.NativeBlock24_18* _this) {
+    internal static unsafe void ReleaseNativeBlock24_18(std.NativeBlock24_18* _this) {
         iui(_this);
     }
     internal static unsafe void DestroyIntRange(int* _First, int* _Last, std.hl* _Al) {
@@ -234,10 +234,10 @@ internal partial class Module1
     internal static unsafe void ReleaseIcObject(std.ic* _this) {
         DestroyUnistring((Draco.unistring*)_this);
     }
-    internal static unsafe void ReleaseIeObject(std.NativeBlock24_01* _this) {
+    internal static unsafe void ReleaseNativeBlock24_01(std.NativeBlock24_01* _this) {
         iwk(_this);
     }
-    internal static unsafe void ReleaseIgObject(std.NativeBlock24_14* _this) {
+    internal static unsafe void ReleaseNativeBlock24_14(std.NativeBlock24_14* _this) {
         iwl(_this);
     }
     internal static unsafe void ReleaseIhHandle(std.ih* _this) {
