@@ -79,7 +79,7 @@ namespace WPFC
             this.mCloseByCommand = true;
             this.mUseCustomWindowIcon = useCustomIcon;
             this.mRefreshDelegate = null;
-            this.mDelegateHwnd = (NativeWindowHandle*)0;
+            this.mDelegateHwnd = null;
             this.mCancelObjectID = 2;
             this.mCancelButton = null;
             this.mDefaultButton = null;
@@ -217,8 +217,7 @@ namespace WPFC
             this.mCloseByCommand = false;
             if (this.IsOpen)
             {
-                Nullable<bool> flag = this.DialogResult;
-                if (this.IsModal && !flag.HasValue)
+                if (this.IsModal && !this.DialogResult.HasValue)
                 {
                     this.DialogResult = result;
                 }
@@ -244,13 +243,13 @@ namespace WPFC
             {
                 if (post)
                 {
-                    long num2 = Module1.PostMessageW(delegateHwnd, message, wParam, lParam);
+                    long posted = Module1.PostMessageW(delegateHwnd, message, wParam, lParam);
                     GC.KeepAlive(this);
-                    return num2;
+                    return posted;
                 }
-                long num = Module1.SendMessageW(delegateHwnd, message, wParam, lParam);
+                long result = Module1.SendMessageW(delegateHwnd, message, wParam, lParam);
                 GC.KeepAlive(this);
-                return num;
+                return result;
             }
             GC.KeepAlive(this);
             return 0L;
@@ -323,8 +322,8 @@ namespace WPFC
 
         public object GetObject(string name)
         {
-            object obj2 = base.FindName(name);
-            if (obj2 == null)
+            object found = base.FindName(name);
+            if (found == null)
             {
                 if (VisualTreeHelper.GetChildrenCount(this) > 0)
                 {
@@ -332,7 +331,7 @@ namespace WPFC
                 }
                 return WPFCHelper.GetObjectEx(this, name);
             }
-            return obj2;
+            return found;
         }
 
         public object GetObject(int nTag, int tabItemIndex)
@@ -390,10 +389,10 @@ namespace WPFC
         public Button GetButton(object parent, string propertyName)
         {
             Button btn = null;
-            DependencyObject obj2 = (DependencyObject) parent;
-            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(obj2); i++)
+            DependencyObject parentObject = (DependencyObject) parent;
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parentObject); i++)
             {
-                DependencyObject child = VisualTreeHelper.GetChild(obj2, i);
+                DependencyObject child = VisualTreeHelper.GetChild(parentObject, i);
                 if (child != null)
                 {
                     FrameworkElement element = child as FrameworkElement;
@@ -412,7 +411,7 @@ namespace WPFC
                     return btn;
                 }
             }
-            IEnumerator enumerator = LogicalTreeHelper.GetChildren(obj2).GetEnumerator();
+            IEnumerator enumerator = LogicalTreeHelper.GetChildren(parentObject).GetEnumerator();
             try
             {
                 while (enumerator.MoveNext())
@@ -420,15 +419,15 @@ namespace WPFC
                     object current = enumerator.Current;
                     if ((current != null) && (current is FrameworkElement))
                     {
-                        Button button2 = current as Button;
-                        if (button2 != null)
+                        Button button = current as Button;
+                        if (button != null)
                         {
-                            if (!this.ButtonWithProperty(button2, propertyName))
+                            if (!this.ButtonWithProperty(button, propertyName))
                             {
                                 continue;
                             }
                             GC.KeepAlive(this);
-                            return button2;
+                            return button;
                         }
                         btn = this.GetButton(current, propertyName);
                         if (btn != null)
@@ -498,11 +497,11 @@ namespace WPFC
             {
                 defaultButton.IsDefault = false;
             }
-            Button button2 = this.GetObject(nID) as Button;
-            if (button2 != null)
+            Button button = this.GetObject(nID) as Button;
+            if (button != null)
             {
-                button2.IsDefault = true;
-                this.mDefaultButton = button2;
+                button.IsDefault = true;
+                this.mDefaultButton = button;
             }
         }
 
@@ -570,10 +569,10 @@ namespace WPFC
 
         public void DeleteDrawingCanvas()
         {
-            WPFCCanvas mCanvas = this.mCanvas;
-            if (mCanvas != null)
+            WPFCCanvas canvas = this.mCanvas;
+            if (canvas != null)
             {
-                IDisposable disposable = mCanvas as IDisposable;
+                IDisposable disposable = canvas as IDisposable;
                 if (disposable != null)
                 {
                     disposable.Dispose();
@@ -585,8 +584,8 @@ namespace WPFC
         public void DrawImage(int x, int y, System.Windows.Controls.Image image)
         {
             WPFCCanvas canvas = this.DrawingCanvas();
-            Canvas.SetLeft(image, (double) x);
-            Canvas.SetTop(image, (double) y);
+            Canvas.SetLeft(image, x);
+            Canvas.SetTop(image, y);
             canvas.Children.Add(image);
             GC.KeepAlive(this);
         }
@@ -612,28 +611,28 @@ namespace WPFC
 
         public virtual unsafe void RegisterAcceleratorKey(int modifier, int key, int cmd, NativeWindowHandle* hwnd)
         {
-            RegisteredAcceleratorKey key2 = new RegisteredAcceleratorKey {
+            RegisteredAcceleratorKey accKey = new RegisteredAcceleratorKey {
                 mModifierKey = modifier,
                 mAcceleratorKey = KeyInterop.KeyFromVirtualKey(key),
                 mCommandID = cmd,
                 mHwnd = hwnd
             };
-            this.mAccKeys.Add(key2);
+            this.mAccKeys.Add(accKey);
             GC.KeepAlive(this);
         }
 
         public void EnableTabSelectionChangedEvent([MarshalAs(UnmanagedType.U1)] bool enable)
         {
-            TabControl mTabControl = this.mTabControl;
-            if (mTabControl != null)
+            TabControl tabControl = this.mTabControl;
+            if (tabControl != null)
             {
                 if (enable)
                 {
-                    mTabControl.SelectionChanged += new SelectionChangedEventHandler(this.OnTabSelectionChanged);
+                    tabControl.SelectionChanged += new SelectionChangedEventHandler(this.OnTabSelectionChanged);
                 }
                 else
                 {
-                    mTabControl.SelectionChanged -= new SelectionChangedEventHandler(this.OnTabSelectionChanged);
+                    tabControl.SelectionChanged -= new SelectionChangedEventHandler(this.OnTabSelectionChanged);
                 }
             }
             GC.KeepAlive(this);
@@ -653,7 +652,7 @@ namespace WPFC
         protected override void OnRender(DrawingContext drawingContext)
         {
             base.OnRender(drawingContext);
-            this.DispatchMessage(0xfu, 0UL, (long) 0L, true, null);
+            this.DispatchMessage(WindowsMessages.WM_PAINT, 0UL, 0L, true, null);
         }
 
         protected override unsafe void OnClosing(System.ComponentModel.CancelEventArgs e)
@@ -667,14 +666,13 @@ namespace WPFC
                     WPFCTag tag = this.Tag as WPFCTag;
                     if (tag != null)
                     {
-                        string strB = "IDCANCELSent";
-                        if (object.Equals(tag.GetUserData(), strB))
+                        if (object.Equals(tag.GetUserData(), "IDCANCELSent"))
                         {
                             tag.SetUserData("");
                             return;
                         }
                     }
-                    this.DispatchMessage(273U, (ulong) this.GetCancelObjectID(), 0L, true, null);
+                    this.DispatchMessage(WindowsMessages.WM_COMMAND, (ulong) this.GetCancelObjectID(), 0L, true, null);
                     return;
                 }
                 this.DispatchMessage(0x10u, 0UL, 0L, true, null);
@@ -685,14 +683,14 @@ namespace WPFC
                 if (!this.IsModal)
                 {
                     NativeWindowHandle* newForeground = (NativeWindowHandle*) new WindowInteropHelper(this).Handle.ToPointer();
-                    NativeWindowHandle* hwnd2 = Module1.GetFocus();
-                    if (hwnd2 == newForeground)
+                    NativeWindowHandle* focus = Module1.GetFocus();
+                    if (focus == newForeground)
                     {
                         Module1.jhh(newForeground, 0L);
                     }
                     else
                     {
-                        Module1.SetFocus((NativeWindowHandle*) hwnd2);
+                        Module1.SetFocus(focus);
                     }
                 }
                 else
@@ -784,37 +782,37 @@ namespace WPFC
 
         private int GetCurrentModifier()
         {
-            int num = 0;
+            int modifier = 0;
             if (Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl))
             {
-                num |= 2;
+                modifier |= 2;
             }
             if (Keyboard.IsKeyDown(Key.LeftAlt) || Keyboard.IsKeyDown(Key.RightAlt))
             {
-                num |= 1;
+                modifier |= 1;
             }
             if (Keyboard.IsKeyDown(Key.LeftShift) || Keyboard.IsKeyDown(Key.RightShift))
             {
-                num |= 4;
+                modifier |= 4;
             }
             if (Keyboard.IsKeyDown(Key.LWin) || Keyboard.IsKeyDown(Key.RWin))
             {
-                num |= 8;
+                modifier |= 8;
             }
             GC.KeepAlive(this);
-            return num;
+            return modifier;
         }
 
         private unsafe int GetAcceleratorCmd(NativeWindowHandle* hwnd, int modifier, Key key)
         {
             for (int i = 0; i < this.mAccKeys.Count; i++)
             {
-                RegisteredAcceleratorKey key2 = this.mAccKeys[i];
-                if ((key2.mAcceleratorKey == key) && (key2.mHwnd == hwnd))
+                RegisteredAcceleratorKey accKey = this.mAccKeys[i];
+                if ((accKey.mAcceleratorKey == key) && (accKey.mHwnd == hwnd))
                 {
-                    if (key2.mModifierKey == modifier)
+                    if (accKey.mModifierKey == modifier)
                     {
-                        return key2.mCommandID;
+                        return accKey.mCommandID;
                     }
                     continue;
                 }
