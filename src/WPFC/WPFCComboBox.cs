@@ -104,7 +104,7 @@ namespace WPFC
                     {
                         WPFCWindow wpf = window as WPFCWindow;
 
-                        wpf.DispatchMessage(0x0111, (uint)(ushort)objectID | 0x00050000, handle, false, cbox);
+                        wpf.DispatchMessage(WindowsMessages.WM_COMMAND, (uint)(ushort)objectID | 0x00050000, handle, false, cbox);
                     }
                 }
             }
@@ -295,7 +295,7 @@ namespace WPFC
                 {
                     WPFCWindow wpf = window as WPFCWindow;
 
-                    wpf.DispatchMessage(0x0111, (uint)(ushort)objectID | 0x00010000, handle, false, cbox);
+                    wpf.DispatchMessage(WindowsMessages.WM_COMMAND, (uint)(ushort)objectID | 0x00010000, handle, false, cbox);
                 }
             }
         }

@@ -46,8 +46,8 @@ namespace WPFC
                 else
                 {
                     User32.SetFocus(mControlHwnd);
-                    User32.SendMessageW(mControlHwnd, (uint)WindowsMessages.WM_UPDATEUISTATE, new IntPtr(0x10002), IntPtr.Zero);
-                    User32.SendMessageW(mControlHwnd, (uint)WindowsMessages.WM_UPDATEUISTATE, new IntPtr(0x40001), IntPtr.Zero);
+                    User32.SendMessageW(mControlHwnd, WindowsMessages.WM_UPDATEUISTATE, new IntPtr(0x10002), IntPtr.Zero);
+                    User32.SendMessageW(mControlHwnd, WindowsMessages.WM_UPDATEUISTATE, new IntPtr(0x40001), IntPtr.Zero);
                 }
             }
 
@@ -61,7 +61,7 @@ namespace WPFC
                 NativeWindowHandle* hwnd = mControlHwnd;
                 IntPtr WParam = (IntPtr)((UInt16)User32.GetDlgCtrlID(mControlHwnd));
 
-                User32.SendMessageW(mControlParent, (uint)WindowsMessages.WM_COMMAND, WParam, hwnd);
+                User32.SendMessageW(mControlParent, WindowsMessages.WM_COMMAND, WParam, hwnd);
             }
 
             GC.KeepAlive(this);
@@ -87,7 +87,7 @@ namespace WPFC
         {
             if (msg == (int)WindowsMessages.WM_COMMAND)
             {
-                User32.SendMessageW(mControlParent, (uint)WindowsMessages.WM_COMMAND, wParam, lParam);
+                User32.SendMessageW(mControlParent, WindowsMessages.WM_COMMAND, wParam, lParam);
             }
 
             GC.KeepAlive(this);
@@ -100,7 +100,7 @@ namespace WPFC
             if (User32.IsWindowEnabled(mControlHwnd) != 0) 
             {
                 User32.SetFocus(mControlHwnd);
-                User32.SendMessageW(mControlHwnd, (uint)WindowsMessages.WM_UPDATEUISTATE, new IntPtr(0x10002), IntPtr.Zero);
+                User32.SendMessageW(mControlHwnd, WindowsMessages.WM_UPDATEUISTATE, new IntPtr(0x10002), IntPtr.Zero);
                 
                 retVal = true;
             }

@@ -37,7 +37,7 @@ namespace WPFC
             if (msg == (int)WindowsMessages.WM_PAINT)
             {
                 User32.RedrawWindow(hwnd.ToInt64(), null, null, RedrawWindowFlags.RDW_INVALIDATE | RedrawWindowFlags.RDW_ERASE);
-                User32.PostMessageW(WPFCHelper.GetObjectHwnd(mElement), (uint)WindowsMessages.WM_PAINT, IntPtr.Zero, IntPtr.Zero);
+                User32.PostMessageW(WPFCHelper.GetObjectHwnd(mElement), WindowsMessages.WM_PAINT, IntPtr.Zero, IntPtr.Zero);
             }
 
             GC.KeepAlive(this);

@@ -20,7 +20,7 @@ namespace WPFC
             TextBox tb = sender as TextBox;
             if (tb != null)
             {
-                User32.SendMessageW(WPFCHelper.GetObjectHwnd(sender), (uint)WindowsMessages.WM_SETFOCUS, IntPtr.Zero, IntPtr.Zero);
+                User32.SendMessageW(WPFCHelper.GetObjectHwnd(sender), WindowsMessages.WM_SETFOCUS, IntPtr.Zero, IntPtr.Zero);
 
                 if (e.KeyboardDevice.IsKeyDown(Key.Tab))
                 {
