@@ -81,7 +81,6 @@ namespace WPFC
                 {
                     Keyboard.Focus(listView);
 
-                    Object newFocused = Keyboard.FocusedElement;
                     e.Handled = true;
                 }
             }

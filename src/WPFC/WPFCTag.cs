@@ -9,7 +9,7 @@ namespace WPFC
 {
     public class WPFCTag
     {
-        private HwndHost ncn;
+        private HwndHost mHwndHost;
         
         private int mControlID;
 
@@ -63,7 +63,7 @@ namespace WPFC
             mImageID = 0;
             mStyle = 0u;
             mExStyle = 0u;
-            ncn = null;
+            mHwndHost = null;
         }
 
 
@@ -74,7 +74,7 @@ namespace WPFC
             mImageID = 0;
             mStyle = 0u;
             mExStyle = 0u;
-            ncn = null;
+            mHwndHost = null;
 
             Create(element);
         }
@@ -250,7 +250,7 @@ namespace WPFC
 
                         if (strValue == "DS_CONTEXTHELP")
                         {
-                            mExStyle |= (uint)0x00000400;
+                            mExStyle |= 0x00000400;
                         }
                     }
                     else if (sExStyleDict.TryGetValue(strValue, out styleValue))
@@ -496,8 +496,8 @@ namespace WPFC
 
         public HwndHost HwndHost
         {
-            get { return this.ncn; }
-            set { this.ncn = value; }
+            get { return this.mHwndHost; }
+            set { this.mHwndHost = value; }
         }
     }
 }
