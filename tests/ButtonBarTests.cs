@@ -4,7 +4,7 @@ using ClientUI_ButtonBar;
 using Xunit;
 using WindowsUI;
 
-// Jobs 4-6: the button-bar setup dialog's models, as WindowsUI uses them.
+// The button-bar setup dialog's models, as WindowsUI uses them.
 public unsafe class ButtonBarTests
 {
     static List<string> Notices(object model)

@@ -4,7 +4,7 @@ using Xunit;
 using WindowsUI;
 using WindowsUI.Scripting;
 
-// Jobs 7-8: the script workspace and the other dialogs' models handed to WindowsUI.
+// The script workspace and the other dialogs' models handed to WindowsUI.
 public unsafe class DialogModelTests
 {
     [Fact]

@@ -5,7 +5,7 @@ using WindowsUI.SecurityAccess;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Jobs 1-3: the engine models that the native side wraps and WindowsUI reads through its interfaces.
+// The engine models that the native side wraps and WindowsUI reads through its interfaces.
 public unsafe class EngineModelTests
 {
     delegate void SetFlag(BasicAccountAdminModel* m);

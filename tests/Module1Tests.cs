@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Xunit;
 
-// Jobs 9-11: what the native side calls on Module1.
+// What the native side calls on Module1.
 public unsafe class Module1Tests
 {
     static void Hold<T>(T* handle, object target) where T : unmanaged

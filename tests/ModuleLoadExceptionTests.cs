@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 using CrtImplementationDetails;
 using Xunit;
 
-// Job 12: the errors raised while the mixed module loads.
+// The errors raised while the mixed module loads.
 #pragma warning disable SYSLIB0050, SYSLIB0051
 public class ModuleLoadExceptionTests
 {
