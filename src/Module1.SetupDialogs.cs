@@ -53,7 +53,7 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe CalcDialogHandle* AllocCalcDialogHandle(CalcDialogHandle* _this) {
         IntPtr _thisHandle;
-        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc((object)null);
+        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(long*)_this = (long)_thisHandle.ToPointer();
         return _this;
     }
@@ -218,7 +218,7 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe HudSubjectHandle* AllocHudSubjectHandle(HudSubjectHandle* _this) {
         IntPtr _thisHandle;
-        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc((object)null);
+        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(long*)_this = (long)_thisHandle.ToPointer();
         return _this;
     }
@@ -328,7 +328,7 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe ChangeFolderHandle* AllocChangeFolderHandle(ChangeFolderHandle* _this) {
         IntPtr _thisHandle;
-        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc((object)null);
+        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(long*)_this = (long)_thisHandle.ToPointer();
         return _this;
     }
@@ -437,7 +437,7 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe SignatureDialogHandle* AllocSignatureDialogHandle(SignatureDialogHandle* _this) {
         IntPtr _thisHandle;
-        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc((object)null);
+        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(long*)_this = (long)_thisHandle.ToPointer();
         return _this;
     }
@@ -478,7 +478,7 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe BarCodeDialogHandle* AllocBarCodeDialogHandle(BarCodeDialogHandle* _this) {
         IntPtr _thisHandle;
-        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc((object)null);
+        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(long*)_this = (long)_thisHandle.ToPointer();
         return _this;
     }

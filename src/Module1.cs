@@ -92,7 +92,7 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe WindowHandle* AllocWindowHandle(WindowHandle* _this) {
         IntPtr _thisHandle;
-        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc((object)null);
+        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(long*)_this = (long)_thisHandle.ToPointer();
         return _this;
     }
@@ -176,7 +176,7 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe InteropHelperHandle* AllocInteropHelperHandle(InteropHelperHandle* _this) {
         IntPtr _thisHandle;
-        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc((object)null);
+        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(long*)_this = (long)_thisHandle.ToPointer();
         return _this;
     }
@@ -204,7 +204,7 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe FMWindowHandle* AllocFMWindowHandle(FMWindowHandle* _this) {
         IntPtr _thisHandle;
-        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc((object)null);
+        _thisHandle = (IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(long*)_this = (long)_thisHandle.ToPointer();
         return _this;
     }
