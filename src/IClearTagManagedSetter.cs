@@ -2,9 +2,9 @@ using System.Security;
 
 internal unsafe class IClearTagManagedSetter : WindowsUI.IClearTagSetter
 {
-    private IClearTagNativeSetter* m_pUploadNativeSetter;
+    private IClearTagNativeSetter* m_pClearTagNativeSetter;
     public IClearTagManagedSetter(IClearTagNativeSetter* setter)
     {
-        m_pUploadNativeSetter = setter;
+        m_pClearTagNativeSetter = setter;
     }
 }
